@@ -1,0 +1,121 @@
+using System.Runtime.CompilerServices;
+using Unity.Burst;
+using Unity.Burst.Intrinsics;
+using Unity.Collections;
+using Unity.Collections.LowLevel.Unsafe;
+using Unity.Entities;
+using Unity.NetCode;
+using Unity.NetCode.LowLevel.Unsafe;
+
+namespace Vellatix.ECS.Components.Generated {
+    [BurstCompile]
+    public partial struct TileDamageTagCDGhostComponentSerializer : IGhostSerializer {
+        const int ChangeMaskBits = 0;
+
+        static bool s_StateInitialized;
+        static GhostComponentSerializer.State s_State;
+
+        public int ChangeMaskSizeInBits => ChangeMaskBits;
+
+        public bool HasGhostFields => false;
+
+        public int SizeInSnapshot => 0;
+
+        [MethodImpl(MethodImplOptions.AggressiveInlining)]
+        public void CopyToSnapshot(in GhostSerializerState serializerState, [NoAlias] nint snapshot,
+            [NoAlias, ReadOnly] nint component) =>
+            CopyToSnapshotGenerated(serializerState,
+                ref GhostComponentSerializer.TypeCast<Snapshot>(snapshot),
+                in GhostComponentSerializer.TypeCast<TileDamageTagCD>(component));
+
+        [MethodImpl(MethodImplOptions.AggressiveInlining)]
+        void CopyToSnapshotGenerated(in GhostSerializerState serializerState, ref Snapshot snapshot,
+            in TileDamageTagCD component) {
+        }
+
+        [MethodImpl(MethodImplOptions.AggressiveInlining)]
+        void CopyFromSnapshotGenerated(in GhostDeserializerState deserializerState, ref TileDamageTagCD component,
+            float snapshotInterpolationFactor, float snapshotInterpolationFactorRaw, in Snapshot snapshotBefore,
+            in Snapshot snapshotAfter) {
+        }
+
+        [MethodImpl(MethodImplOptions.AggressiveInlining)]
+        void RestoreFromBackupGenerated(ref TileDamageTagCD component, in TileDamageTagCD backup) {
+        }
+
+        [MethodImpl(MethodImplOptions.AggressiveInlining)]
+        void PredictDeltaGenerated(ref Snapshot snapshot, in Snapshot baseline1, in Snapshot baseline2,
+            ref GhostDeltaPredictor predictor) {
+        }
+
+        [MethodImpl(MethodImplOptions.AggressiveInlining)]
+        void CalculateChangeMaskGenerated(in Snapshot snapshot, in Snapshot baseline, [NoAlias] nint changeMaskData,
+            int startOffset) {
+        }
+
+        [MethodImpl(MethodImplOptions.AggressiveInlining)]
+        void SerializeGenerated(in Snapshot snapshot, in Snapshot baseline, [NoAlias] nint changeMaskData,
+            int startOffset, ref DataStreamWriter writer, in StreamCompressionModel compressionModel) {
+        }
+
+        [MethodImpl(MethodImplOptions.AggressiveInlining)]
+        void SerializeCombinedGenerated(in Snapshot snapshot, in Snapshot baseline, [NoAlias] nint changeMaskData,
+            int startOffset, ref DataStreamWriter writer, in StreamCompressionModel compressionModel) {
+        }
+
+        [MethodImpl(MethodImplOptions.AggressiveInlining)]
+        void DeserializeGenerated(ref DataStreamReader reader, in StreamCompressionModel compressionModel,
+            nint changeMaskData, int startOffset, ref Snapshot snapshot, [NoAlias] in Snapshot baseline) {
+        }
+
+        internal static GhostComponentSerializer.State GetState(ref SystemState state) {
+            if (!s_StateInitialized) {
+                s_State = new GhostComponentSerializer.State {
+                    GhostFieldsHash = 0ul,
+                    ComponentType = ComponentType.ReadWrite<TileDamageTagCD>(),
+                    ComponentSize = UnsafeUtility.SizeOf<TileDamageTagCD>(),
+                    SnapshotSize = UnsafeUtility.SizeOf<Snapshot>(),
+                    ChangeMaskBits = ChangeMaskBits,
+                    PrefabType = GhostPrefabType.All,
+                    SendMask = GhostSendType.OnlyPredictedClients | GhostSendType.AllClients,
+                    SendToOwner = SendToOwnerType.All,
+                    VariantHash = 11208200761862650772ul,
+                    SerializationStrategyIndex = -1,
+                    SerializesEnabledBit = 1
+                };
+                if (s_State.ComponentType.IsZeroSized) s_State.ComponentSize = 0;
+                s_State.SnapshotSize = 0;
+                s_StateInitialized = ComponentSerializationHelper<TileDamageTagCD, Snapshot, TileDamageTagCDGhostComponentSerializer>.SetupFunctionPointers(ref s_State, ref state);
+            }
+
+            return s_State;
+        }
+
+        void IGhostSerializer.CopyToSnapshot(in GhostSerializerState serializerState, nint snapshot, nint component) =>
+            CopyToSnapshot(in serializerState, snapshot, component);
+
+        void IGhostSerializer.CopyFromSnapshot(in GhostDeserializerState serializerState, nint component,
+            float snapshotInterpolationFactor, float snapshotInterpolationFactorRaw, nint snapshotBefore,
+            nint snapshotAfter) =>
+            CopyFromSnapshot(in serializerState, component, snapshotInterpolationFactor,
+                snapshotInterpolationFactorRaw, snapshotBefore, snapshotAfter);
+
+        void IGhostSerializer.SerializeCombined(nint snapshot, nint baseline, nint changeMaskData, int startOffset,
+            ref DataStreamWriter writer, in StreamCompressionModel compressionModel) =>
+            SerializeCombined(snapshot, baseline, changeMaskData, startOffset, ref writer, in compressionModel);
+
+        void IGhostSerializer.SerializeWithPredictedBaseline(nint snapshot, nint baseline0, nint baseline1,
+            nint baseline2, ref GhostDeltaPredictor predictor, nint changeMaskData, int startOffset,
+            ref DataStreamWriter writer, in StreamCompressionModel compressionModel) =>
+            SerializeWithPredictedBaseline(snapshot, baseline0, baseline1, baseline2, ref predictor, changeMaskData,
+                startOffset, ref writer, in compressionModel);
+
+        void IGhostSerializer.Serialize(nint snapshot, nint baseline, nint changeMaskData, int startOffset,
+            ref DataStreamWriter writer, in StreamCompressionModel compressionModel) =>
+            Serialize(snapshot, baseline, changeMaskData, startOffset, ref writer, in compressionModel);
+
+        void IGhostSerializer.Deserialize(ref DataStreamReader reader, in StreamCompressionModel compressionModel,
+            nint changeMask, int startOffset, nint snapshot, nint baseline) =>
+            Deserialize(ref reader, in compressionModel, changeMask, startOffset, snapshot, baseline);
+    }
+}

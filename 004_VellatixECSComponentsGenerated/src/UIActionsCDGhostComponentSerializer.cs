@@ -1,0 +1,142 @@
+using System.Runtime.CompilerServices;
+using Vellatix.ECS.Components;
+using Unity.Burst;
+using Unity.Burst.Intrinsics;
+using Unity.Collections;
+using Unity.Collections.LowLevel.Unsafe;
+using Unity.Entities;
+using Unity.NetCode;
+using Unity.NetCode.LowLevel.Unsafe;
+using Unity.Transforms;
+
+namespace Vellatix.ECS.Components.Generated {
+    [BurstCompile]
+    public partial struct UIActionsCDGhostComponentSerializer : IGhostSerializer {
+        public struct Snapshot {
+            public uint lastActionTick;
+        }
+
+        const int ChangeMaskBits = 1;
+
+        static bool s_StateInitialized;
+        static GhostComponentSerializer.State s_State;
+
+        public int ChangeMaskSizeInBits => ChangeMaskBits;
+
+        public bool HasGhostFields => true;
+
+        public int SizeInSnapshot => UnsafeUtility.SizeOf<Snapshot>();
+
+        [MethodImpl(MethodImplOptions.AggressiveInlining)]
+        public void CopyToSnapshot(in GhostSerializerState serializerState, [NoAlias] nint snapshot,
+            [NoAlias, ReadOnly] nint component) =>
+            CopyToSnapshotGenerated(serializerState,
+                ref GhostComponentSerializer.TypeCast<Snapshot>(snapshot),
+                in GhostComponentSerializer.TypeCast<UIActionsCD>(component));
+
+        [MethodImpl(MethodImplOptions.AggressiveInlining)]
+        void CopyToSnapshotGenerated(in GhostSerializerState serializerState, ref Snapshot snapshot,
+            in UIActionsCD component) {
+            snapshot.lastActionTick = component.lastActionTick.SerializedData;
+        }
+
+        [MethodImpl(MethodImplOptions.AggressiveInlining)]
+        void CopyFromSnapshotGenerated(in GhostDeserializerState deserializerState, ref UIActionsCD component,
+            float snapshotInterpolationFactor, float snapshotInterpolationFactorRaw, in Snapshot snapshotBefore,
+            in Snapshot snapshotAfter) {
+            component.lastActionTick = new NetworkTick {SerializedData = snapshotBefore.lastActionTick};
+        }
+
+        [MethodImpl(MethodImplOptions.AggressiveInlining)]
+        void RestoreFromBackupGenerated(ref UIActionsCD component, in UIActionsCD backup) {
+            component.lastActionTick = backup.lastActionTick;
+        }
+
+        [MethodImpl(MethodImplOptions.AggressiveInlining)]
+        void PredictDeltaGenerated(ref Snapshot snapshot, in Snapshot baseline1, in Snapshot baseline2,
+            ref GhostDeltaPredictor predictor) {
+            snapshot.lastActionTick = (uint) predictor.PredictInt((int) snapshot.lastActionTick,
+                (int) baseline1.lastActionTick, (int) baseline2.lastActionTick);
+        }
+
+        [MethodImpl(MethodImplOptions.AggressiveInlining)]
+        void CalculateChangeMaskGenerated(in Snapshot snapshot, in Snapshot baseline, [NoAlias] nint changeMaskData,
+            int startOffset) {
+            var changeMask = (snapshot.lastActionTick == baseline.lastActionTick ? 0 : 1);
+            GhostComponentSerializer.CopyToChangeMask(changeMaskData, (uint) changeMask, startOffset, ChangeMaskBits);
+        }
+
+        [MethodImpl(MethodImplOptions.AggressiveInlining)]
+        void SerializeGenerated(in Snapshot snapshot, in Snapshot baseline, [NoAlias] nint changeMaskData,
+            int startOffset, ref DataStreamWriter writer, in StreamCompressionModel compressionModel) {
+            var changeMask = GhostComponentSerializer.CopyFromChangeMask(changeMaskData, startOffset, ChangeMaskBits);
+            if ((changeMask & (1u << 0)) != 0) writer.WritePackedUIntDelta(snapshot.lastActionTick, baseline.lastActionTick, compressionModel);
+        }
+
+        [MethodImpl(MethodImplOptions.AggressiveInlining)]
+        void SerializeCombinedGenerated(in Snapshot snapshot, in Snapshot baseline, [NoAlias] nint changeMaskData,
+            int startOffset, ref DataStreamWriter writer, in StreamCompressionModel compressionModel) {
+            var changeMask = (snapshot.lastActionTick == baseline.lastActionTick ? 0 : 1);
+            if ((changeMask & (1u << 0)) != 0) writer.WritePackedUIntDelta(snapshot.lastActionTick, baseline.lastActionTick, compressionModel);
+            GhostComponentSerializer.CopyToChangeMask(changeMaskData, (uint) changeMask, startOffset,
+                ChangeMaskBits);
+        }
+
+        [MethodImpl(MethodImplOptions.AggressiveInlining)]
+        void DeserializeGenerated(ref DataStreamReader reader, in StreamCompressionModel compressionModel,
+            nint changeMaskData, int startOffset, ref Snapshot snapshot, [NoAlias] in Snapshot baseline) {
+            var changeMask = GhostComponentSerializer.CopyFromChangeMask(changeMaskData, startOffset, ChangeMaskBits);
+            if ((changeMask & (1u << 0)) != 0) snapshot.lastActionTick = reader.ReadPackedUIntDelta(baseline.lastActionTick, compressionModel);
+            else snapshot.lastActionTick = baseline.lastActionTick;
+        }
+
+        internal static GhostComponentSerializer.State GetState(ref SystemState state) {
+            if (!s_StateInitialized) {
+                s_State = new GhostComponentSerializer.State {
+                    GhostFieldsHash = 16573961985553786854ul,
+                    ComponentType = ComponentType.ReadWrite<UIActionsCD>(),
+                    ComponentSize = UnsafeUtility.SizeOf<UIActionsCD>(),
+                    SnapshotSize = UnsafeUtility.SizeOf<Snapshot>(),
+                    ChangeMaskBits = ChangeMaskBits,
+                    PrefabType = GhostPrefabType.All,
+                    SendMask = GhostSendType.OnlyPredictedClients | GhostSendType.AllClients,
+                    SendToOwner = SendToOwnerType.All,
+                    VariantHash = 9982725921302846332ul,
+                    SerializationStrategyIndex = -1,
+                    SerializesEnabledBit = 0
+                };
+                if (s_State.ComponentType.IsZeroSized) s_State.ComponentSize = 0;
+                s_StateInitialized = ComponentSerializationHelper<UIActionsCD, Snapshot, UIActionsCDGhostComponentSerializer>.SetupFunctionPointers(ref s_State, ref state);
+            }
+
+            return s_State;
+        }
+
+        void IGhostSerializer.CopyToSnapshot(in GhostSerializerState serializerState, nint snapshot, nint component) =>
+            CopyToSnapshot(in serializerState, snapshot, component);
+
+        void IGhostSerializer.CopyFromSnapshot(in GhostDeserializerState serializerState, nint component,
+            float snapshotInterpolationFactor, float snapshotInterpolationFactorRaw, nint snapshotBefore,
+            nint snapshotAfter) =>
+            CopyFromSnapshot(in serializerState, component, snapshotInterpolationFactor,
+                snapshotInterpolationFactorRaw, snapshotBefore, snapshotAfter);
+
+        void IGhostSerializer.SerializeCombined(nint snapshot, nint baseline, nint changeMaskData, int startOffset,
+            ref DataStreamWriter writer, in StreamCompressionModel compressionModel) =>
+            SerializeCombined(snapshot, baseline, changeMaskData, startOffset, ref writer, in compressionModel);
+
+        void IGhostSerializer.SerializeWithPredictedBaseline(nint snapshot, nint baseline0, nint baseline1,
+            nint baseline2, ref GhostDeltaPredictor predictor, nint changeMaskData, int startOffset,
+            ref DataStreamWriter writer, in StreamCompressionModel compressionModel) =>
+            SerializeWithPredictedBaseline(snapshot, baseline0, baseline1, baseline2, ref predictor, changeMaskData,
+                startOffset, ref writer, in compressionModel);
+
+        void IGhostSerializer.Serialize(nint snapshot, nint baseline, nint changeMaskData, int startOffset,
+            ref DataStreamWriter writer, in StreamCompressionModel compressionModel) =>
+            Serialize(snapshot, baseline, changeMaskData, startOffset, ref writer, in compressionModel);
+
+        void IGhostSerializer.Deserialize(ref DataStreamReader reader, in StreamCompressionModel compressionModel,
+            nint changeMask, int startOffset, nint snapshot, nint baseline) =>
+            Deserialize(ref reader, in compressionModel, changeMask, startOffset, snapshot, baseline);
+    }
+}

@@ -1,0 +1,9 @@
+/// <summary>
+/// Byte-backed, so at most 256 placement types fit.
+/// </summary>
+public enum UniqueScenePlacementType : byte
+{
+	DistanceFromCoreInBiome,
+	AnywhereInBiome,
+	ExactPosition,
+}
