@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.Audio;
 
 /* This file exists to facilitate storing SoundIDs as serialized ints */
 

@@ -1,0 +1,6 @@
+/// <summary>
+/// A region of the world.
+/// </summary>
+public enum Biome
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// What a condition does.
+/// </summary>
+public enum ConditionEffect
+{
+}

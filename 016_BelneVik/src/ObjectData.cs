@@ -1,0 +1,7 @@
+/// <summary>
+/// Names an object that an override applies to.
+/// </summary>
+[System.Serializable]
+public struct ObjectData
+{
+}

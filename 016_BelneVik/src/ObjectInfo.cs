@@ -1,0 +1,6 @@
+/// <summary>
+/// Describes the object an entity's MonoBehaviour shows.
+/// </summary>
+public class ObjectInfo
+{
+}

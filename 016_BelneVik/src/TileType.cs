@@ -1,0 +1,6 @@
+/// <summary>
+/// The kind of a tile.
+/// </summary>
+public enum TileType
+{
+}
