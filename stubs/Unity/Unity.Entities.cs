@@ -1,10 +1,30 @@
 // Stand-in for Unity.Entities: a plain, single-threaded ECS with the API shape the project calls.
+// Components live in one array per type, indexed by entity index; enableable components keep an
+// enabled bit beside them; buffers are lists. Queries skip disabled components and prefabs.
 using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Runtime.InteropServices;
+using Unity.Collections;
 
 namespace Unity.Entities
 {
     public interface IComponentData
     {
+    }
+
+    public interface IBufferElementData
+    {
+    }
+
+    public interface IEnableableComponent
+    {
+    }
+
+    [AttributeUsage(AttributeTargets.Struct)]
+    public sealed class InternalBufferCapacityAttribute : Attribute
+    {
+        public InternalBufferCapacityAttribute(int capacity) { }
     }
 
     public struct Entity : IEquatable<Entity>
@@ -22,25 +42,18 @@ namespace Unity.Entities
         public override string ToString() => this == Null ? "Entity.Null" : $"Entity({Index}:{Version})";
     }
 
-    public class EntityManager
-    {
-    }
-}
-
-namespace Unity.Entities
-{
-    public interface IBufferElementData
+    // Marks a prefab entity: queries skip it, Instantiate copies it without this tag.
+    public struct Prefab : IComponentData
     {
     }
 
-    public interface IEnableableComponent
+    public struct Simulate : IComponentData, IEnableableComponent
     {
     }
 
-    [AttributeUsage(AttributeTargets.Struct)]
-    public sealed class InternalBufferCapacityAttribute : Attribute
+    public struct LinkedEntityGroup : IBufferElementData
     {
-        public InternalBufferCapacityAttribute(int capacity) { }
+        public Entity Value;
     }
 
     public struct ComponentType
@@ -48,12 +61,430 @@ namespace Unity.Entities
         public Type Type;
 
         public static ComponentType ReadWrite<T>() => new ComponentType { Type = typeof(T) };
+        public static ComponentType ReadOnly<T>() => new ComponentType { Type = typeof(T) };
+        public static implicit operator ComponentType(Type type) => new ComponentType { Type = type };
 
         // A type with no fields holds no data.
         public bool IsZeroSized => Type.GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic).Length == 0;
+        public bool IsBuffer => typeof(IBufferElementData).IsAssignableFrom(Type);
+        public override string ToString() => Type.Name;
     }
 
-    public struct SystemState
+    internal abstract class ComponentStore
     {
+        public readonly Type Type;
+        public readonly bool Enableable;
+        public bool[] Has = new bool[0];
+        public bool[] Enabled = new bool[0];
+
+        protected ComponentStore(Type type)
+        {
+            Type = type;
+            Enableable = typeof(IEnableableComponent).IsAssignableFrom(type);
+        }
+
+        public static ComponentStore Create(Type type)
+        {
+            var generic = typeof(IBufferElementData).IsAssignableFrom(type) ? typeof(BufferStore<>) : typeof(ComponentStore<>);
+            return (ComponentStore)Activator.CreateInstance(generic.MakeGenericType(type));
+        }
+
+        public void Grow(int capacity)
+        {
+            if (capacity <= Has.Length)
+                return;
+            capacity = Math.Max(capacity, Has.Length * 2);
+            Array.Resize(ref Has, capacity);
+            Array.Resize(ref Enabled, capacity);
+            Resize(capacity);
+        }
+
+        protected abstract void Resize(int capacity);
+        public abstract object GetBoxed(int index);
+        public abstract void SetBoxed(int index, object value);
+        public abstract void CopyValue(int from, int to);
+
+        public void Add(int index)
+        {
+            Grow(index + 1);
+            if (Has[index])
+                return;
+            Has[index] = true;
+            Enabled[index] = true;
+            SetBoxed(index, null);
+        }
+
+        public void Remove(int index)
+        {
+            if (index < Has.Length)
+                Has[index] = false;
+        }
+
+        public bool Contains(int index) => index < Has.Length && Has[index];
+        public bool IsPresent(int index) => Contains(index) && (!Enableable || Enabled[index]);
+    }
+
+    internal sealed class ComponentStore<T> : ComponentStore where T : struct
+    {
+        public T[] Values = new T[0];
+        public ComponentStore() : base(typeof(T)) { }
+        protected override void Resize(int capacity) => Array.Resize(ref Values, capacity);
+        public override object GetBoxed(int index) => Values[index];
+        public override void SetBoxed(int index, object value) => Values[index] = value is null ? default : (T)value;
+        public override void CopyValue(int from, int to) => Values[to] = Values[from];
+    }
+
+    internal sealed class BufferStore<T> : ComponentStore where T : struct
+    {
+        public List<T>[] Values = new List<T>[0];
+        public BufferStore() : base(typeof(T)) { }
+        protected override void Resize(int capacity) => Array.Resize(ref Values, capacity);
+        public override object GetBoxed(int index) => Values[index];
+        public override void SetBoxed(int index, object value) => Values[index] = value is null ? new List<T>() : (List<T>)value;
+        public override void CopyValue(int from, int to) => Values[to] = new List<T>(Values[from]);
+    }
+
+    public class EntityManager
+    {
+        private readonly List<int> versions = new List<int> { 0 };
+        private readonly List<bool> alive = new List<bool> { false };
+        private readonly Stack<int> free = new Stack<int>();
+        private readonly Dictionary<Type, ComponentStore> stores = new Dictionary<Type, ComponentStore>();
+
+        public World World { get; }
+
+        internal EntityManager(World world) { World = world; }
+
+        internal ComponentStore StoreOf(Type type)
+        {
+            if (!stores.TryGetValue(type, out var store))
+                stores[type] = store = ComponentStore.Create(type);
+            return store;
+        }
+
+        internal ComponentStore<T> Store<T>() where T : struct => (ComponentStore<T>)StoreOf(typeof(T));
+        internal BufferStore<T> Buffers<T>() where T : struct => (BufferStore<T>)StoreOf(typeof(T));
+
+        internal IEnumerable<Entity> AllEntities()
+        {
+            for (int i = 1; i < alive.Count; i++)
+                if (alive[i])
+                    yield return new Entity { Index = i, Version = versions[i] };
+        }
+
+        public Entity CreateEntity(params ComponentType[] types)
+        {
+            int index;
+            if (free.Count > 0)
+            {
+                index = free.Pop();
+                versions[index]++;
+                alive[index] = true;
+            }
+            else
+            {
+                index = alive.Count;
+                versions.Add(1);
+                alive.Add(true);
+            }
+            var entity = new Entity { Index = index, Version = versions[index] };
+            foreach (var type in types)
+                AddComponent(entity, type);
+            return entity;
+        }
+
+        public bool Exists(Entity entity) =>
+            entity.Index > 0 && entity.Index < alive.Count && alive[entity.Index] && versions[entity.Index] == entity.Version;
+
+        private int Check(Entity entity)
+        {
+            if (!Exists(entity))
+                throw new ArgumentException($"{entity} does not exist");
+            return entity.Index;
+        }
+
+        // Destroying an entity destroys the entities of its LinkedEntityGroup too.
+        public void DestroyEntity(Entity entity)
+        {
+            int index = Check(entity);
+            if (HasBuffer<LinkedEntityGroup>(entity))
+                foreach (var linked in Buffers<LinkedEntityGroup>().Values[index].ToArray())
+                    if (linked.Value != entity && Exists(linked.Value))
+                        DestroyEntity(linked.Value);
+            foreach (var store in stores.Values)
+                store.Remove(index);
+            alive[index] = false;
+            free.Push(index);
+        }
+
+        public Entity Instantiate(Entity prefab)
+        {
+            int from = Check(prefab);
+            var copy = CreateEntity();
+            foreach (var store in stores.Values.ToArray())
+            {
+                if (!store.Contains(from) || store.Type == typeof(Prefab))
+                    continue;
+                store.Add(copy.Index);
+                store.CopyValue(from, copy.Index);
+                store.Enabled[copy.Index] = store.Enabled[from];
+            }
+            return copy;
+        }
+
+        public void AddComponent(Entity entity, ComponentType type) => StoreOf(type.Type).Add(Check(entity));
+        public void AddComponent<T>(Entity entity) where T : struct => AddComponent(entity, typeof(T));
+
+        public void AddComponentData<T>(Entity entity, T value) where T : struct, IComponentData
+        {
+            AddComponent<T>(entity);
+            Store<T>().Values[entity.Index] = value;
+        }
+
+        public void RemoveComponent<T>(Entity entity) where T : struct => StoreOf(typeof(T)).Remove(Check(entity));
+        public bool HasComponent<T>(Entity entity) where T : struct => HasComponent(entity, typeof(T));
+        public bool HasComponent(Entity entity, ComponentType type) => Exists(entity) && StoreOf(type.Type).Contains(entity.Index);
+        public bool HasBuffer<T>(Entity entity) where T : struct, IBufferElementData => HasComponent(entity, typeof(T));
+
+        public T GetComponentData<T>(Entity entity) where T : struct, IComponentData
+        {
+            int index = Check(entity);
+            if (!Store<T>().Contains(index))
+                throw new ArgumentException($"{entity} has no {typeof(T).Name}");
+            return Store<T>().Values[index];
+        }
+
+        public void SetComponentData<T>(Entity entity, T value) where T : struct, IComponentData
+        {
+            int index = Check(entity);
+            if (!Store<T>().Contains(index))
+                throw new ArgumentException($"{entity} has no {typeof(T).Name}");
+            Store<T>().Values[index] = value;
+        }
+
+        public DynamicBuffer<T> AddBuffer<T>(Entity entity) where T : struct, IBufferElementData
+        {
+            AddComponent<T>(entity);
+            return GetBuffer<T>(entity);
+        }
+
+        public DynamicBuffer<T> GetBuffer<T>(Entity entity) where T : struct, IBufferElementData
+        {
+            int index = Check(entity);
+            if (!Buffers<T>().Contains(index))
+                throw new ArgumentException($"{entity} has no buffer of {typeof(T).Name}");
+            return new DynamicBuffer<T>(Buffers<T>().Values[index]);
+        }
+
+        public bool IsComponentEnabled<T>(Entity entity) where T : struct => StoreOf(typeof(T)).IsPresent(Check(entity));
+
+        public void SetComponentEnabled<T>(Entity entity, bool value) where T : struct => SetComponentEnabled(entity, typeof(T), value);
+
+        internal void SetComponentEnabled(Entity entity, Type type, bool value)
+        {
+            var store = StoreOf(type);
+            int index = Check(entity);
+            if (!store.Enableable || !store.Contains(index))
+                throw new ArgumentException($"{entity} has no enableable {type.Name}");
+            store.Enabled[index] = value;
+        }
+
+        public NativeArray<ComponentType> GetComponentTypes(Entity entity, Allocator allocator = Allocator.Temp)
+        {
+            int index = Check(entity);
+            return new NativeArray<ComponentType>(stores.Values.Where(s => s.Contains(index))
+                .Select(s => new ComponentType { Type = s.Type }).ToArray(), allocator);
+        }
+
+        public NativeArray<Entity> GetAllEntities(Allocator allocator = Allocator.Temp) =>
+            new NativeArray<Entity>(AllEntities().ToArray(), allocator);
+
+        internal object GetBoxed(Entity entity, Type type) => StoreOf(type).GetBoxed(Check(entity));
+        internal void SetBoxed(Entity entity, Type type, object value) => StoreOf(type).SetBoxed(Check(entity), value);
+
+        public EntityQuery CreateEntityQuery(params ComponentType[] all) => new EntityQuery(this, all.Select(t => t.Type), Enumerable.Empty<Type>());
+        public EntityQuery CreateEntityQuery(EntityQueryBuilder builder) => builder.Build(this);
+    }
+
+    public struct RefRW<T> where T : struct
+    {
+        private readonly ComponentStore<T> store;
+        private readonly int index;
+
+        internal RefRW(ComponentStore<T> store, int index)
+        {
+            this.store = store;
+            this.index = index;
+        }
+
+        public ref T ValueRW => ref store.Values[index];
+        public ref readonly T ValueRO => ref store.Values[index];
+    }
+
+    public struct DynamicBuffer<T> where T : struct
+    {
+        private readonly List<T> list;
+
+        internal DynamicBuffer(List<T> list) { this.list = list; }
+
+        public int Length => list.Count;
+        public bool IsCreated => list != null;
+
+        public T this[int index]
+        {
+            get => list[index];
+            set => list[index] = value;
+        }
+
+        public ref T ElementAt(int index) => ref CollectionsMarshal.AsSpan(list)[index];
+        public int Add(T element)
+        {
+            list.Add(element);
+            return list.Count - 1;
+        }
+        public void Clear() => list.Clear();
+        public T[] ToArray() => list.ToArray();
+    }
+
+    public struct ComponentLookup<T> where T : struct
+    {
+        private readonly EntityManager entityManager;
+
+        internal ComponentLookup(EntityManager entityManager) { this.entityManager = entityManager; }
+
+        private ComponentStore<T> Store => entityManager.Store<T>();
+
+        public T this[Entity entity]
+        {
+            get => entityManager.HasComponent<T>(entity) ? Store.Values[entity.Index] : throw new ArgumentException($"{entity} has no {typeof(T).Name}");
+            set
+            {
+                if (!entityManager.HasComponent<T>(entity))
+                    throw new ArgumentException($"{entity} has no {typeof(T).Name}");
+                Store.Values[entity.Index] = value;
+            }
+        }
+
+        public bool HasComponent(Entity entity) => entityManager.HasComponent<T>(entity);
+
+        public bool TryGetComponent(Entity entity, out T component)
+        {
+            bool has = HasComponent(entity);
+            component = has ? Store.Values[entity.Index] : default;
+            return has;
+        }
+
+        public RefRW<T> GetRefRW(Entity entity) => HasComponent(entity)
+            ? new RefRW<T>(Store, entity.Index)
+            : throw new ArgumentException($"{entity} has no {typeof(T).Name}");
+
+        public bool IsComponentEnabled(Entity entity) => entityManager.IsComponentEnabled<T>(entity);
+        public void SetComponentEnabled(Entity entity, bool value) => entityManager.SetComponentEnabled<T>(entity, value);
+    }
+
+    public struct BufferLookup<T> where T : struct, IBufferElementData
+    {
+        private readonly EntityManager entityManager;
+
+        internal BufferLookup(EntityManager entityManager) { this.entityManager = entityManager; }
+
+        public DynamicBuffer<T> this[Entity entity] => entityManager.GetBuffer<T>(entity);
+        public bool HasBuffer(Entity entity) => entityManager.HasBuffer<T>(entity);
+
+        public bool TryGetBuffer(Entity entity, out DynamicBuffer<T> buffer)
+        {
+            bool has = HasBuffer(entity);
+            buffer = has ? entityManager.GetBuffer<T>(entity) : default;
+            return has;
+        }
+    }
+
+    public struct EntityQueryBuilder
+    {
+        private readonly List<Type> all;
+        private readonly List<Type> none;
+
+        public EntityQueryBuilder(Allocator allocator)
+        {
+            all = new List<Type>();
+            none = new List<Type>();
+        }
+
+        public EntityQueryBuilder WithAll<T>() { all.Add(typeof(T)); return this; }
+        public EntityQueryBuilder WithAllRW<T>() { all.Add(typeof(T)); return this; }
+        public EntityQueryBuilder WithNone<T>() { none.Add(typeof(T)); return this; }
+
+        public EntityQuery Build(EntityManager entityManager) => new EntityQuery(entityManager, all, none);
+        public EntityQuery Build(ref SystemState state) => Build(state.EntityManager);
+
+        // Builds for the system that is updating (SystemAPI.QueryBuilder()).
+        public EntityQuery Build() => Build(SystemState.Current.EntityManager);
+    }
+
+    public class EntityQuery : IDisposable
+    {
+        private readonly EntityManager entityManager;
+        private readonly Type[] all, none;
+
+        internal EntityQuery(EntityManager entityManager, IEnumerable<Type> all, IEnumerable<Type> none)
+        {
+            this.entityManager = entityManager;
+            this.all = all.ToArray();
+            this.none = none.ToArray();
+        }
+
+        internal static bool Matches(EntityManager entityManager, Entity entity, IEnumerable<Type> all, IEnumerable<Type> none)
+        {
+            if (!all.Contains(typeof(Prefab)) && entityManager.StoreOf(typeof(Prefab)).Contains(entity.Index))
+                return false;
+            foreach (var type in all)
+                if (!entityManager.StoreOf(type).IsPresent(entity.Index))
+                    return false;
+            foreach (var type in none)
+                if (entityManager.StoreOf(type).IsPresent(entity.Index))
+                    return false;
+            return true;
+        }
+
+        internal Entity[] Entities() => entityManager.AllEntities().Where(e => Matches(entityManager, e, all, none)).ToArray();
+
+        public int CalculateEntityCount() => Entities().Length;
+        public bool IsEmpty => Entities().Length == 0;
+
+        public NativeArray<Entity> ToEntityArray(Allocator allocator) => new NativeArray<Entity>(Entities(), allocator);
+
+        public NativeArray<T> ToComponentDataArray<T>(Allocator allocator) where T : struct, IComponentData =>
+            new NativeArray<T>(Entities().Select(e => entityManager.GetComponentData<T>(e)).ToArray(), allocator);
+
+        public NativeArray<T> ToComponentDataArray<T>(AllocatorManager.AllocatorHandle allocator) where T : struct, IComponentData =>
+            ToComponentDataArray<T>(allocator.ToAllocator);
+
+        public void CopyFromComponentDataArray<T>(NativeArray<T> values) where T : struct, IComponentData
+        {
+            var entities = Entities();
+            for (int i = 0; i < entities.Length; i++)
+                entityManager.SetComponentData(entities[i], values[i]);
+        }
+
+        public Entity GetSingletonEntity()
+        {
+            var entities = Entities();
+            if (entities.Length != 1)
+                throw new InvalidOperationException($"{entities.Length} entities match a singleton query of {string.Join(", ", all.Select(t => t.Name))}");
+            return entities[0];
+        }
+
+        public T GetSingleton<T>() where T : struct, IComponentData => entityManager.GetComponentData<T>(GetSingletonEntity());
+        public RefRW<T> GetSingletonRW<T>() where T : struct, IComponentData => new ComponentLookup<T>(entityManager).GetRefRW(GetSingletonEntity());
+        public void SetSingleton<T>(T value) where T : struct, IComponentData => entityManager.SetComponentData(GetSingletonEntity(), value);
+
+        public bool TryGetSingleton<T>(out T value) where T : struct, IComponentData
+        {
+            var entities = Entities();
+            value = entities.Length == 1 ? entityManager.GetComponentData<T>(entities[0]) : default;
+            return entities.Length == 1;
+        }
+
+        public void Dispose() { }
     }
 }
