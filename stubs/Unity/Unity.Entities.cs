@@ -4,6 +4,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Runtime.InteropServices;
 using Unity.Collections;
 
@@ -24,7 +25,8 @@ namespace Unity.Entities
     [AttributeUsage(AttributeTargets.Struct)]
     public sealed class InternalBufferCapacityAttribute : Attribute
     {
-        public InternalBufferCapacityAttribute(int capacity) { }
+        public readonly int Capacity;
+        public InternalBufferCapacityAttribute(int capacity) { Capacity = capacity; }
     }
 
     public struct Entity : IEquatable<Entity>
@@ -136,12 +138,21 @@ namespace Unity.Entities
 
     internal sealed class BufferStore<T> : ComponentStore where T : struct
     {
+        // A new buffer's capacity is its InternalBufferCapacity, else as many elements as fit in
+        // 128 bytes.
+        private static readonly int InternalCapacity = typeof(T).GetCustomAttribute<InternalBufferCapacityAttribute>()?.Capacity
+            ?? Math.Max(1, 128 / System.Runtime.CompilerServices.Unsafe.SizeOf<T>());
+
         public List<T>[] Values = new List<T>[0];
         public BufferStore() : base(typeof(T)) { }
         protected override void Resize(int capacity) => Array.Resize(ref Values, capacity);
         public override object GetBoxed(int index) => Values[index];
-        public override void SetBoxed(int index, object value) => Values[index] = value is null ? new List<T>() : (List<T>)value;
-        public override void CopyValue(int from, int to) => Values[to] = new List<T>(Values[from]);
+        public override void SetBoxed(int index, object value) => Values[index] = value is null ? new List<T>(InternalCapacity) : (List<T>)value;
+        public override void CopyValue(int from, int to)
+        {
+            Values[to] = new List<T>(Values[from].Capacity);
+            Values[to].AddRange(Values[from]);
+        }
     }
 
     public class EntityManager
@@ -328,6 +339,8 @@ namespace Unity.Entities
         internal DynamicBuffer(List<T> list) { this.list = list; }
 
         public int Length => list.Count;
+        public int Capacity => list.Capacity;
+        public void EnsureCapacity(int length) => list.Capacity = Math.Max(list.Capacity, length);
         public bool IsCreated => list != null;
 
         public T this[int index]
