@@ -240,7 +240,7 @@ namespace Unity.Entities
             var world = new World(name, flags);
             var candidates = assemblies.Append(typeof(World).Assembly).Distinct()
                 .SelectMany(a => a.GetTypes())
-                .Where(t => !t.IsAbstract && !t.ContainsGenericParameters &&
+                .Where(t => !t.IsAbstract && !t.ContainsGenericParameters && t != typeof(ComponentSystemGroup) &&
                             (t.IsValueType && typeof(ISystem).IsAssignableFrom(t) ||
                              t.IsClass && typeof(ComponentSystemBase).IsAssignableFrom(t) && t.GetConstructor(Type.EmptyTypes) != null))
                 .Where(t => Matches(t, flags))
@@ -334,7 +334,8 @@ namespace Unity.Entities
             node.Call(m => m.OnCreate(), update: false);
         }
 
-        public T GetExistingSystemManaged<T>() where T : ComponentSystemBase => (T)nodes.FirstOrDefault(n => n.Managed is T)?.Managed;
+        public T GetExistingSystemManaged<T>() where T : ComponentSystemBase => (T)GetExistingSystemManaged(typeof(T));
+        public ComponentSystemBase GetExistingSystemManaged(Type type) => nodes.FirstOrDefault(n => n.Type == type)?.Managed;
 
         public IEnumerable<Type> SystemTypes => nodes.Select(n => n.Type);
 
@@ -378,11 +379,13 @@ namespace Unity.Entities
         public static Type ComponentOf(Type itemType) =>
             itemType.IsGenericType && itemType.GetGenericTypeDefinition() == typeof(DynamicBuffer<>) ? itemType.GetGenericArguments()[0] : itemType;
 
-        public static T Get<T>(EntityManager entityManager, Entity entity)
+        public static T Get<T>(EntityManager entityManager, Entity entity) => (T)Get(typeof(T), entityManager, entity);
+
+        public static object Get(Type itemType, EntityManager entityManager, Entity entity)
         {
-            var component = ComponentOf(typeof(T));
+            var component = ComponentOf(itemType);
             var value = entityManager.GetBoxed(entity, component);
-            return component == typeof(T) ? (T)value : (T)Activator.CreateInstance(typeof(T), BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { value }, null);
+            return component == itemType ? value : Activator.CreateInstance(itemType, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { value }, null);
         }
 
         public static Entity[] Entities(EntityManager entityManager, IEnumerable<Type> items, List<Type> all, List<Type> none) =>
