@@ -22,7 +22,7 @@ namespace ContainedMiniSim.Converters
             AddComponentData(new ContainedMiniSimContainerCD()
             {
                 maxNumberOfSimulatedElements = authoring.maxNumberOfSimulatedElements,
-                simulatedEntity = GetPrefabDependency(authoring.simulatedEntity.gameObject)
+                simulatedEntity = authoring.simulatedEntity == null ? default : GetPrefabDependency(authoring.simulatedEntity.gameObject)
             });
                 
             EnsureHasComponent<ContainedMiniSimInitialized>(false);

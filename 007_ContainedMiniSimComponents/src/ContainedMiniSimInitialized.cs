@@ -1,0 +1,11 @@
+using Unity.Entities;
+
+namespace ContainedMiniSim.Components
+{
+    /// <summary>
+    /// Enabled once a container has spawned its elements.
+    /// </summary>
+    public struct ContainedMiniSimInitialized : IComponentData, IEnableableComponent
+    {
+    }
+}

@@ -1,0 +1,8 @@
+using Unity.Entities;
+
+namespace ContainedMiniSim.Components
+{
+    public struct TerrariumTagCD : IComponentData
+    {
+    }
+}
