@@ -6,9 +6,14 @@ using System.Linq;
 using ContainedMiniSim;
 using ContainedMiniSim.Authoring;
 using ContainedMiniSim.Components;
+using FixedTickInterpolation;
+using Interaction;
+using Animation.Components;
 using Unity.Core;
 using Unity.Entities;
+using Unity.NetCode;
 using UnityEngine;
+using UnityEngine.Events;
 using VellatixConversion;
 
 public static class Program
@@ -23,17 +28,32 @@ public static class Program
         var blobAssetStore = new BlobAssetStore();
 
         var (aquariumEntity, aquarium) = ConvertAquarium(client, blobAssetStore);
+        var (interactor, interactable) = CreateInteraction(client);
+        foreach (var world in new[] { server, client })
+            world.EntityManager.AddComponentData(world.EntityManager.CreateEntity(), new NetworkTime());
 
+        // The host advances the server tick: one tick a frame, but frame 5 skips two ticks and
+        // frame 6 repeats the tick of frame 5.
+        uint tick = 0;
         for (int frame = 1; frame <= 150; frame++)
         {
+            tick += frame == 5 ? 3u : frame == 6 ? 0u : 1u;
             foreach (var world in new[] { server, client })
             {
+                var time = world.EntityManager.CreateEntityQuery(typeof(NetworkTime));
+                time.SetSingleton(new NetworkTime { ServerTick = new NetworkTick(tick) });
                 world.SetTime(new TimeData(frame * DeltaTime, DeltaTime));
                 world.Update();
             }
+            if (frame <= 7)
+                Console.WriteLine($"-- frame {frame}, server tick {tick}: physics steps counted this frame: " +
+                                  client.EntityManager.CreateEntityQuery(typeof(LastRecordedPhysicsStepCD)).GetSingleton<LastRecordedPhysicsStepCD>().physicsTicks);
+            if (frame == 2)
+                PrintInteraction(client, interactor, interactable);
             if (frame % 30 == 0)
                 PrintAquarium(client, aquariumEntity, aquarium, frame);
         }
+        TriggerAnimations();
 
         foreach (var world in new[] { server, client })
         {
@@ -68,6 +88,55 @@ public static class Program
         var entity = GameObjectConversion.Convert(client.EntityManager, blobAssetStore, aquariumObject)[0];
         Console.WriteLine($"== Aquarium converted to {entity}: " + string.Join(", ", client.EntityManager.GetComponentTypes(entity)));
         return (entity, aquarium);
+    }
+
+    // An interactor whose use press is pending on an interactable with a cooldown of 10 ticks and
+    // a local use action.
+    static (Entity, Entity) CreateInteraction(World client)
+    {
+        var em = client.EntityManager;
+        var interactableObject = new GameObject("Lever").AddComponent<InteractableObject>();
+        var onUse = new UnityEvent();
+        onUse.AddListener(() => Console.WriteLine("   the lever's use action runs"));
+        interactableObject.onUseActions.Add(onUse);
+
+        var interactable = em.CreateEntity();
+        em.AddBuffer<TriggerUseInteractionBuffer>(interactable);
+        em.AddComponentData(interactable, new InteractionCooldownCD { cooldownTimer = new TickTimer { targetTicks = 10 } });
+        em.AddComponentData(interactable, new InteractableObjectReferenceCD { Value = interactableObject });
+        em.AddComponent<LocalUseInteractionTriggerCD>(interactable);
+        em.AddComponent<LocalExitInteractionTriggerCD>(interactable);
+        em.SetComponentEnabled<LocalExitInteractionTriggerCD>(interactable, false);
+
+        var interactor = em.CreateEntity(typeof(Simulate), typeof(ClientInput));
+        em.AddComponentData(interactor, new InteractorCD { currentClosestInteractable = interactable, interactTriggered = true });
+        return (interactor, interactable);
+    }
+
+    static void PrintInteraction(World client, Entity interactor, Entity interactable)
+    {
+        var em = client.EntityManager;
+        var uses = em.GetBuffer<TriggerUseInteractionBuffer>(interactable);
+        var timer = em.GetComponentData<InteractionCooldownCD>(interactable).cooldownTimer;
+        Console.WriteLine($"== Interaction: use press still pending: {em.GetComponentData<InteractorCD>(interactor).interactTriggered}; " +
+                          $"uses recorded: {string.Join(", ", uses.ToArray().Select(u => u.interactorEntity))}; " +
+                          $"cooldown from {timer.startTick} to {timer.stopTick}; use trigger still enabled: {em.IsComponentEnabled<LocalUseInteractionTriggerCD>(interactable)}");
+    }
+
+    // Five animations into a ring of three: the newest three stay.
+    static void TriggerAnimations()
+    {
+        var world = new World("Animations", WorldSystemFilterFlags.ClientSimulation);
+        var em = world.EntityManager;
+        var entity = em.CreateEntity();
+        var buffer = em.AddBuffer<AnimationBuffer>(entity);
+        buffer.EnsureCapacity(AnimationBuffer.PLAYER_CAPACITY);
+        var pointer = new AnimationBufferPointer();
+        int[] animations = { AnimID.idle, AnimID.beep, AnimID.attackFar, AnimID.attackRightFar, AnimID.movementX };
+        for (int i = 0; i < animations.Length; i++)
+            AnimationUtilities.TriggerAnimation(animations[i], new NetworkTick((uint)(100 + i)), buffer, ref pointer);
+        Console.WriteLine("== Animation ring after five triggers: " +
+                          string.Join(", ", buffer.ToArray().Select(a => $"{AnimID.__debug_GetName(a.animID)}@{a.Tick}")) + $"; next index {pointer.NextIndex}");
     }
 
     static void PrintAquarium(World client, Entity aquariumEntity, Aquarium aquarium, int frame)

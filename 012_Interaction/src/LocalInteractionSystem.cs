@@ -1,5 +1,4 @@
 using Vellatix.UnityExtensions;
-using Components;
 using Unity.Burst;
 using Unity.Collections;
 using Unity.Entities;

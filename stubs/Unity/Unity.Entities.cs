@@ -501,3 +501,14 @@ namespace Unity.Entities
         public void Dispose() { }
     }
 }
+
+namespace Unity.Entities
+{
+    // A reference from component data to a UnityEngine object.
+    public struct UnityObjectRef<T> where T : UnityEngine.Object
+    {
+        public T Value;
+
+        public static implicit operator UnityObjectRef<T>(T instance) => new UnityObjectRef<T> { Value = instance };
+    }
+}
