@@ -12,6 +12,11 @@ using Animation.Components;
 using Unity.Core;
 using Unity.Entities;
 using Unity.NetCode;
+using Unity.Physics;
+using PlacementIndicator;
+using Vellatix.ECS.Components;
+using VellatixWorldGen;
+using VellatixWorldGen.Components;
 using UnityEngine;
 using UnityEngine.Events;
 using VellatixConversion;
@@ -54,6 +59,7 @@ public static class Program
                 PrintAquarium(client, aquariumEntity, aquarium, frame);
         }
         TriggerAnimations();
+        ConvertOneOfEachKind(blobAssetStore);
 
         foreach (var world in new[] { server, client })
         {
@@ -139,6 +145,51 @@ public static class Program
                           string.Join(", ", buffer.ToArray().Select(a => $"{AnimID.__debug_GetName(a.animID)}@{a.Tick}")) + $"; next index {pointer.NextIndex}");
     }
 
+    // A placement indicator, dungeon replacement rules, a pushback-immune object and a body that
+    // receives pushback, converted by the project's converters; billboards toggled on the body.
+    static void ConvertOneOfEachKind(BlobAssetStore blobAssetStore)
+    {
+        var world = new World("Conversion", WorldSystemFilterFlags.ClientSimulation);
+        var em = world.EntityManager;
+
+        var indicator = new GameObject("Placement indicator").AddComponent<PlacementIndicatorAuthoring>();
+        indicator.axisToSpeed = new AnimationCurve(new Keyframe(0f, 0f), new Keyframe(0.5f, 1f), new Keyframe(1f, 4f));
+
+        var dungeon = new GameObject("Dungeon").AddComponent<DungeonReplaceObjectsAuthoring>();
+        dungeon.replacements.Add(new DungeonReplaceObjectsAuthoring.Replacement
+        {
+            replaceID = ObjectID.None, replaceWithID = ObjectID.None, variation = new DungeonReplaceObjectsAuthoring.IntRange { min = 2, max = 4 }
+        });
+        dungeon.replacements.Add(new DungeonReplaceObjectsAuthoring.Replacement
+        {
+            advancedVariationControl = true,
+            weightedVariations = new WeightedVariationsList { value = new System.Collections.Generic.List<ValueWithWeight<int>> { new ValueWithWeight<int>(7, 1f), new ValueWithWeight<int>(8, 1f), new ValueWithWeight<int>(9, 2f) } }
+        });
+
+        var immune = new GameObject("Statue");
+        immune.AddComponent<ImmuneToPushBackAuthoring>();
+        var body = new GameObject("Slime");
+        body.AddComponent<DamageableBodyAuthoring>();
+
+        var entities = GameObjectConversion.Convert(em, blobAssetStore, indicator.gameObject, dungeon.gameObject, immune, body);
+        foreach (var entity in entities)
+            Console.WriteLine($"== Converted {entity}: " + string.Join(", ", em.GetComponentTypes(entity)));
+
+        var curve = em.GetComponentData<PlacementIndicatorCD>(entities[0]).joystickAxisToSpeed;
+        Console.WriteLine("   indicator speed for axis 0, 0.25, 0.5, 0.75, 1: " + string.Join(", ", new[] { 0f, 0.25f, 0.5f, 0.75f, 1f }.Select(a => curve.Value.Evaluate(a).ToString("F3"))));
+        foreach (var rule in em.GetBuffer<DungeonReplaceObjectsBuffer>(entities[1]).ToArray())
+            Console.WriteLine($"   replacement variations [{string.Join(", ", rule.replaceWithVariations.Value.ToArray())}] " +
+                              $"with accumulated probabilities [{string.Join(", ", rule.accumulatedVariationProbability.Value.ToArray().Select(p => p.ToString("F3")))}]");
+
+        var ecb = new EntityCommandBuffer(Unity.Collections.Allocator.Temp);
+        ecb.EnableRankBillboardComponents(entities[3], true);
+        ecb.EnablePingBillboardComponents(entities[3], true);
+        ecb.Playback(em);
+        Console.WriteLine($"   billboards on {entities[3]}: rank {em.HasComponent<AvatarRankBillboardTag>(entities[3])}, ping {em.HasComponent<AvatarPingBillboardTag>(entities[3])}");
+        em.CreateEntityQuery(typeof(AvatarRankBillboardTag)).EnableRankBillboardComponents(em, false);
+        Console.WriteLine($"   rank billboard after turning it off through a query: {em.HasComponent<RankBillboardCD>(entities[3])}");
+    }
+
     static void PrintAquarium(World client, Entity aquariumEntity, Aquarium aquarium, int frame)
     {
         var em = client.EntityManager;
@@ -163,5 +214,20 @@ public static class Program
         if (system is ComponentSystemGroup group)
             foreach (var child in group.Systems)
                 PrintSystems(world, child, depth + 1);
+    }
+}
+
+// Scene setup of the host: a body with physics and health, as the game's physics and health
+// authoring would convert it.
+public class DamageableBodyAuthoring : MonoBehaviour
+{
+}
+
+public class DamageableBodyConverter : SingleAuthoringComponentConverter<DamageableBodyAuthoring>
+{
+    protected override void Convert(DamageableBodyAuthoring authoring)
+    {
+        AddComponentData(new PhysicsVelocity());
+        AddComponentData(new HealthCD { health = 10, maxHealth = 10 });
     }
 }

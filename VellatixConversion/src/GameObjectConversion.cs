@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using Unity.Entities;
 using UnityEngine;
 
@@ -9,11 +10,16 @@ namespace VellatixConversion
     /// <summary>
     /// Turns authoring GameObjects into entities: every converter whose authoring type the
     /// GameObject carries converts it, then every post converter runs on each converted
-    /// GameObject. A GameObject's EntityMonoBehaviour is linked to its entity.
+    /// GameObject. Converters are found in the game's assembly and the loaded assemblies that
+    /// use it. A GameObject's EntityMonoBehaviour is linked to its entity.
     /// </summary>
     public class GameObjectConversion
     {
-        private static readonly Type[] ConverterTypes = typeof(GameObjectConversion).Assembly.GetTypes()
+        private static readonly Assembly Game = typeof(GameObjectConversion).Assembly;
+
+        private readonly Type[] converterTypes = AppDomain.CurrentDomain.GetAssemblies()
+            .Where(a => a == Game || a.GetReferencedAssemblies().Any(r => r.FullName == Game.FullName))
+            .SelectMany(a => a.GetTypes())
             .Where(t => !t.IsAbstract && (typeof(VellatixConverter).IsAssignableFrom(t) || typeof(VellatixPostConverter).IsAssignableFrom(t)))
             .OrderBy(t => t.FullName).ToArray();
 
@@ -37,7 +43,7 @@ namespace VellatixConversion
             var result = gameObjects.Select(conversion.GetEntity).ToArray();
             foreach (var entity in result)
                 entityManager.AddBuffer<LinkedEntityGroup>(entity).Add(new LinkedEntityGroup { Value = entity });
-            foreach (var postConverter in ConverterTypes.Where(t => typeof(VellatixPostConverter).IsAssignableFrom(t)))
+            foreach (var postConverter in conversion.converterTypes.Where(t => typeof(VellatixPostConverter).IsAssignableFrom(t)))
                 foreach (var gameObject in conversion.entities.Keys.ToArray())
                 {
                     var converter = (VellatixPostConverter)Activator.CreateInstance(postConverter);
@@ -54,7 +60,7 @@ namespace VellatixConversion
             entity = entityManager.CreateEntity();
             entities[gameObject] = entity;
             foreach (var component in gameObject.GetComponents())
-                foreach (var type in ConverterTypes.Where(t => typeof(VellatixConverter).IsAssignableFrom(t)))
+                foreach (var type in converterTypes.Where(t => typeof(VellatixConverter).IsAssignableFrom(t)))
                 {
                     var converter = (VellatixConverter)Activator.CreateInstance(type);
                     if (!converter.AuthoringType.IsInstanceOfType(component))

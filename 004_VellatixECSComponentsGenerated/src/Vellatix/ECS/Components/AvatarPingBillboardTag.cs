@@ -1,0 +1,8 @@
+using Unity.Entities;
+
+namespace Vellatix.ECS.Components
+{
+    public struct AvatarPingBillboardTag : IComponentData
+    {
+    }
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Marks an object that pushback does not move.
+/// </summary>
+public class ImmuneToPushBackAuthoring : MonoBehaviour
+{
+}
