@@ -132,6 +132,35 @@ namespace Vellatix.ECS.Components.Generated {
             }
             return s_State;
         }
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
+        public void CopyFromSnapshot(in Unity.NetCode.GhostDeserializerState deserializerState, [Unity.Burst.NoAlias] IntPtr component, float snapshotInterpolationFactor, float snapshotInterpolationFactorRaw, [Unity.Burst.NoAlias, Unity.Collections.ReadOnly] IntPtr snapshotBefore, [Unity.Burst.NoAlias, Unity.Collections.ReadOnly] IntPtr snapshotAfter)
+        {
+            CopyFromSnapshotGenerated(deserializerState, ref Unity.NetCode.LowLevel.Unsafe.GhostComponentSerializer.TypeCast<CollectedSoulsBuffer>(component, 0), snapshotInterpolationFactor, snapshotInterpolationFactorRaw, Unity.NetCode.LowLevel.Unsafe.GhostComponentSerializer.TypeCast<Snapshot>(snapshotBefore, 0), Unity.NetCode.LowLevel.Unsafe.GhostComponentSerializer.TypeCast<Snapshot>(snapshotAfter, 0));
+        }
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
+        public void Serialize([Unity.Burst.NoAlias, Unity.Collections.ReadOnly] IntPtr snapshot, [Unity.Burst.NoAlias, Unity.Collections.ReadOnly] IntPtr baseline, [Unity.Burst.NoAlias] IntPtr changeMaskData, int startOffset, ref Unity.Collections.DataStreamWriter writer, in Unity.Collections.StreamCompressionModel compressionModel)
+        {
+            CalculateChangeMaskGenerated(Unity.NetCode.LowLevel.Unsafe.GhostComponentSerializer.TypeCast<Snapshot>(snapshot, 0), Unity.NetCode.LowLevel.Unsafe.GhostComponentSerializer.TypeCast<Snapshot>(baseline, 0), changeMaskData, startOffset);
+            SerializeGenerated(Unity.NetCode.LowLevel.Unsafe.GhostComponentSerializer.TypeCast<Snapshot>(snapshot, 0), Unity.NetCode.LowLevel.Unsafe.GhostComponentSerializer.TypeCast<Snapshot>(baseline, 0), changeMaskData, startOffset, ref writer, compressionModel);
+        }
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
+        public void SerializeCombined([Unity.Burst.NoAlias, Unity.Collections.ReadOnly] IntPtr snapshot, [Unity.Burst.NoAlias, Unity.Collections.ReadOnly] IntPtr baseline, [Unity.Burst.NoAlias] IntPtr changeMaskData, int startOffset, ref Unity.Collections.DataStreamWriter writer, in Unity.Collections.StreamCompressionModel compressionModel)
+        {
+            SerializeCombinedGenerated(Unity.NetCode.LowLevel.Unsafe.GhostComponentSerializer.TypeCast<Snapshot>(snapshot, 0), Unity.NetCode.LowLevel.Unsafe.GhostComponentSerializer.TypeCast<Snapshot>(baseline, 0), changeMaskData, startOffset, ref writer, compressionModel);
+        }
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
+        public void SerializeWithPredictedBaseline([Unity.Burst.NoAlias, Unity.Collections.ReadOnly] IntPtr snapshot, [Unity.Burst.NoAlias, Unity.Collections.ReadOnly] IntPtr baseline0, [Unity.Burst.NoAlias, Unity.Collections.ReadOnly] IntPtr baseline1, [Unity.Burst.NoAlias, Unity.Collections.ReadOnly] IntPtr baseline2, ref Unity.NetCode.GhostDeltaPredictor predictor, [Unity.Burst.NoAlias] IntPtr changeMaskData, int startOffset, ref Unity.Collections.DataStreamWriter writer, in Unity.Collections.StreamCompressionModel compressionModel)
+        {
+            var predictedBaseline = Unity.NetCode.LowLevel.Unsafe.GhostComponentSerializer.TypeCast<Snapshot>(baseline0, 0);
+            PredictDeltaGenerated(ref predictedBaseline, Unity.NetCode.LowLevel.Unsafe.GhostComponentSerializer.TypeCast<Snapshot>(baseline1, 0), Unity.NetCode.LowLevel.Unsafe.GhostComponentSerializer.TypeCast<Snapshot>(baseline2, 0), ref predictor);
+            CalculateChangeMaskGenerated(Unity.NetCode.LowLevel.Unsafe.GhostComponentSerializer.TypeCast<Snapshot>(snapshot, 0), predictedBaseline, changeMaskData, startOffset);
+            SerializeGenerated(Unity.NetCode.LowLevel.Unsafe.GhostComponentSerializer.TypeCast<Snapshot>(snapshot, 0), predictedBaseline, changeMaskData, startOffset, ref writer, compressionModel);
+        }
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
+        public void Deserialize(ref Unity.Collections.DataStreamReader reader, in Unity.Collections.StreamCompressionModel compressionModel, [Unity.Burst.NoAlias, Unity.Collections.ReadOnly] IntPtr changeMaskData, int startOffset, [Unity.Burst.NoAlias] IntPtr snapshot, [Unity.Burst.NoAlias, Unity.Collections.ReadOnly] IntPtr baseline)
+        {
+            DeserializeGenerated(ref reader, compressionModel, changeMaskData, startOffset, ref Unity.NetCode.LowLevel.Unsafe.GhostComponentSerializer.TypeCast<Snapshot>(snapshot, 0), Unity.NetCode.LowLevel.Unsafe.GhostComponentSerializer.TypeCast<Snapshot>(baseline, 0));
+        }
         void Unity.NetCode.IGhostSerializer.CopyToSnapshot(in Unity.NetCode.GhostSerializerState serializerState, IntPtr snapshot, IntPtr component)
         {
             CopyToSnapshot(serializerState, snapshot, component);

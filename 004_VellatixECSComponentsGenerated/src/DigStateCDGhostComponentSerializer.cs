@@ -6,7 +6,6 @@ using Unity.Collections.LowLevel.Unsafe;
 using Unity.Entities;
 using Unity.Mathematics;
 using Unity.NetCode;
-using Unity.Burst.Intrinsics;
 using Unity.NetCode.LowLevel.Unsafe;
 
 namespace Vellatix.ECS.Components.Generated
@@ -73,9 +72,8 @@ namespace Vellatix.ECS.Components.Generated
             component.placeDuration.startTick = new NetworkTick(){
                 SerializedData = snapshotBefore.placeDuration_startTick
             };
-            // targetTicks is carried as uint and cast back to int; a negative count wraps to a
-            // large uint on the way out and back to the same negative value here.
-            component.placeDuration.targetTicks = (int)(snapshotBefore.placeDuration_targetTicks);
+            // targetTicks is carried as uint, the type the timer holds it in.
+            component.placeDuration.targetTicks = (uint)(snapshotBefore.placeDuration_targetTicks);
             component.placeDuration.stopTick = new NetworkTick(){
                 SerializedData = snapshotBefore.placeDuration_stopTick
             };
@@ -241,6 +239,35 @@ namespace Vellatix.ECS.Components.Generated
                 s_StateInitialized = ComponentSerializationHelper<PlayerState.DigStateCD, Snapshot, DigStateCDGhostComponentSerializer>.SetupFunctionPointers(ref s_State, ref state);
             }
             return s_State;
+        }
+        [MethodImpl(MethodImplOptions.AggressiveInlining)]
+        public void CopyFromSnapshot(in GhostDeserializerState deserializerState, [NoAlias] IntPtr component, float snapshotInterpolationFactor, float snapshotInterpolationFactorRaw, [NoAlias][ReadOnly] IntPtr snapshotBefore, [NoAlias][ReadOnly] IntPtr snapshotAfter)
+        {
+            CopyFromSnapshotGenerated(in deserializerState, ref GhostComponentSerializer.TypeCast<PlayerState.DigStateCD>(component, 0), snapshotInterpolationFactor, snapshotInterpolationFactorRaw, in GhostComponentSerializer.TypeCast<Snapshot>(snapshotBefore, 0), in GhostComponentSerializer.TypeCast<Snapshot>(snapshotAfter, 0));
+        }
+        [MethodImpl(MethodImplOptions.AggressiveInlining)]
+        public void Serialize([NoAlias][ReadOnly] IntPtr snapshot, [NoAlias][ReadOnly] IntPtr baseline, [NoAlias] IntPtr changeMaskData, int startOffset, ref DataStreamWriter writer, in StreamCompressionModel compressionModel)
+        {
+            CalculateChangeMaskGenerated(in GhostComponentSerializer.TypeCast<Snapshot>(snapshot, 0), in GhostComponentSerializer.TypeCast<Snapshot>(baseline, 0), changeMaskData, startOffset);
+            SerializeGenerated(in GhostComponentSerializer.TypeCast<Snapshot>(snapshot, 0), in GhostComponentSerializer.TypeCast<Snapshot>(baseline, 0), changeMaskData, startOffset, ref writer, in compressionModel);
+        }
+        [MethodImpl(MethodImplOptions.AggressiveInlining)]
+        public void SerializeCombined([NoAlias][ReadOnly] IntPtr snapshot, [NoAlias][ReadOnly] IntPtr baseline, [NoAlias] IntPtr changeMaskData, int startOffset, ref DataStreamWriter writer, in StreamCompressionModel compressionModel)
+        {
+            SerializeCombinedGenerated(in GhostComponentSerializer.TypeCast<Snapshot>(snapshot, 0), in GhostComponentSerializer.TypeCast<Snapshot>(baseline, 0), changeMaskData, startOffset, ref writer, in compressionModel);
+        }
+        [MethodImpl(MethodImplOptions.AggressiveInlining)]
+        public void SerializeWithPredictedBaseline([NoAlias][ReadOnly] IntPtr snapshot, [NoAlias][ReadOnly] IntPtr baseline0, [NoAlias][ReadOnly] IntPtr baseline1, [NoAlias][ReadOnly] IntPtr baseline2, ref GhostDeltaPredictor predictor, [NoAlias] IntPtr changeMaskData, int startOffset, ref DataStreamWriter writer, in StreamCompressionModel compressionModel)
+        {
+            var predictedBaseline = GhostComponentSerializer.TypeCast<Snapshot>(baseline0, 0);
+            PredictDeltaGenerated(ref predictedBaseline, in GhostComponentSerializer.TypeCast<Snapshot>(baseline1, 0), in GhostComponentSerializer.TypeCast<Snapshot>(baseline2, 0), ref predictor);
+            CalculateChangeMaskGenerated(in GhostComponentSerializer.TypeCast<Snapshot>(snapshot, 0), in predictedBaseline, changeMaskData, startOffset);
+            SerializeGenerated(in GhostComponentSerializer.TypeCast<Snapshot>(snapshot, 0), in predictedBaseline, changeMaskData, startOffset, ref writer, in compressionModel);
+        }
+        [MethodImpl(MethodImplOptions.AggressiveInlining)]
+        public void Deserialize(ref DataStreamReader reader, in StreamCompressionModel compressionModel, [NoAlias][ReadOnly] IntPtr changeMaskData, int startOffset, [NoAlias] IntPtr snapshot, [NoAlias][ReadOnly] IntPtr baseline)
+        {
+            DeserializeGenerated(ref reader, in compressionModel, changeMaskData, startOffset, ref GhostComponentSerializer.TypeCast<Snapshot>(snapshot, 0), in GhostComponentSerializer.TypeCast<Snapshot>(baseline, 0));
         }
         /// <summary>
         /// The explicit interface members only forward their arguments to the matching methods; all

@@ -4,7 +4,6 @@ using Unity.Entities;
 using Unity.NetCode;
 using Unity.Transforms;
 using Unity.Burst;
-using Unity.Burst.Intrinsics;
 using Unity.Collections;
 using Unity.Collections.LowLevel.Unsafe;
 namespace Vellatix.ECS.Components.Generated
@@ -78,6 +77,36 @@ namespace Vellatix.ECS.Components.Generated
             // component at an IsCloneCD. NoAlias lets Burst assume the two buffers never overlap.
             CopyToSnapshotGenerated(in serializerState, ref Unity.NetCode.LowLevel.Unsafe.GhostComponentSerializer.TypeCast<global::Vellatix.ECS.Components.Generated.IsCloneCDGhostComponentSerializer.Snapshot>(snapshot),
                 in Unity.NetCode.LowLevel.Unsafe.GhostComponentSerializer.TypeCast<global::Vellatix.ECS.Components.IsCloneCD>(component));
+        }
+        public struct Snapshot { }
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
+        public void CopyFromSnapshot(in GhostDeserializerState deserializerState, [NoAlias] nint component, float snapshotInterpolationFactor, float snapshotInterpolationFactorRaw, [NoAlias, ReadOnly] nint snapshotBefore, [NoAlias, ReadOnly] nint snapshotAfter)
+        {
+            CopyFromSnapshotGenerated(in deserializerState, ref Unity.NetCode.LowLevel.Unsafe.GhostComponentSerializer.TypeCast<global::Vellatix.ECS.Components.IsCloneCD>(component), snapshotInterpolationFactor, snapshotInterpolationFactorRaw, in Unity.NetCode.LowLevel.Unsafe.GhostComponentSerializer.TypeCast<global::Vellatix.ECS.Components.Generated.IsCloneCDGhostComponentSerializer.Snapshot>(snapshotBefore), in Unity.NetCode.LowLevel.Unsafe.GhostComponentSerializer.TypeCast<global::Vellatix.ECS.Components.Generated.IsCloneCDGhostComponentSerializer.Snapshot>(snapshotAfter));
+        }
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
+        public void Serialize([NoAlias, ReadOnly] nint snapshot, [NoAlias, ReadOnly] nint baseline, [NoAlias] nint changeMaskData, int startOffset, ref DataStreamWriter writer, in StreamCompressionModel compressionModel)
+        {
+            CalculateChangeMaskGenerated(in Unity.NetCode.LowLevel.Unsafe.GhostComponentSerializer.TypeCast<global::Vellatix.ECS.Components.Generated.IsCloneCDGhostComponentSerializer.Snapshot>(snapshot), in Unity.NetCode.LowLevel.Unsafe.GhostComponentSerializer.TypeCast<global::Vellatix.ECS.Components.Generated.IsCloneCDGhostComponentSerializer.Snapshot>(baseline), changeMaskData, startOffset);
+            SerializeGenerated(in Unity.NetCode.LowLevel.Unsafe.GhostComponentSerializer.TypeCast<global::Vellatix.ECS.Components.Generated.IsCloneCDGhostComponentSerializer.Snapshot>(snapshot), in Unity.NetCode.LowLevel.Unsafe.GhostComponentSerializer.TypeCast<global::Vellatix.ECS.Components.Generated.IsCloneCDGhostComponentSerializer.Snapshot>(baseline), changeMaskData, startOffset, ref writer, in compressionModel);
+        }
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
+        public void SerializeCombined([NoAlias, ReadOnly] nint snapshot, [NoAlias, ReadOnly] nint baseline, [NoAlias] nint changeMaskData, int startOffset, ref DataStreamWriter writer, in StreamCompressionModel compressionModel)
+        {
+            SerializeCombinedGenerated(in Unity.NetCode.LowLevel.Unsafe.GhostComponentSerializer.TypeCast<global::Vellatix.ECS.Components.Generated.IsCloneCDGhostComponentSerializer.Snapshot>(snapshot), in Unity.NetCode.LowLevel.Unsafe.GhostComponentSerializer.TypeCast<global::Vellatix.ECS.Components.Generated.IsCloneCDGhostComponentSerializer.Snapshot>(baseline), changeMaskData, startOffset, ref writer, in compressionModel);
+        }
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
+        public void SerializeWithPredictedBaseline([NoAlias, ReadOnly] nint snapshot, [NoAlias, ReadOnly] nint baseline0, [NoAlias, ReadOnly] nint baseline1, [NoAlias, ReadOnly] nint baseline2, ref GhostDeltaPredictor predictor, [NoAlias] nint changeMaskData, int startOffset, ref DataStreamWriter writer, in StreamCompressionModel compressionModel)
+        {
+            var predictedBaseline = Unity.NetCode.LowLevel.Unsafe.GhostComponentSerializer.TypeCast<global::Vellatix.ECS.Components.Generated.IsCloneCDGhostComponentSerializer.Snapshot>(baseline0);
+            PredictDeltaGenerated(ref predictedBaseline, in Unity.NetCode.LowLevel.Unsafe.GhostComponentSerializer.TypeCast<global::Vellatix.ECS.Components.Generated.IsCloneCDGhostComponentSerializer.Snapshot>(baseline1), in Unity.NetCode.LowLevel.Unsafe.GhostComponentSerializer.TypeCast<global::Vellatix.ECS.Components.Generated.IsCloneCDGhostComponentSerializer.Snapshot>(baseline2), ref predictor);
+            CalculateChangeMaskGenerated(in Unity.NetCode.LowLevel.Unsafe.GhostComponentSerializer.TypeCast<global::Vellatix.ECS.Components.Generated.IsCloneCDGhostComponentSerializer.Snapshot>(snapshot), in predictedBaseline, changeMaskData, startOffset);
+            SerializeGenerated(in Unity.NetCode.LowLevel.Unsafe.GhostComponentSerializer.TypeCast<global::Vellatix.ECS.Components.Generated.IsCloneCDGhostComponentSerializer.Snapshot>(snapshot), in predictedBaseline, changeMaskData, startOffset, ref writer, in compressionModel);
+        }
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
+        public void Deserialize(ref DataStreamReader reader, in StreamCompressionModel compressionModel, [NoAlias, ReadOnly] nint changeMaskData, int startOffset, [NoAlias] nint snapshot, [NoAlias, ReadOnly] nint baseline)
+        {
+            DeserializeGenerated(ref reader, in compressionModel, changeMaskData, startOffset, ref Unity.NetCode.LowLevel.Unsafe.GhostComponentSerializer.TypeCast<global::Vellatix.ECS.Components.Generated.IsCloneCDGhostComponentSerializer.Snapshot>(snapshot), in Unity.NetCode.LowLevel.Unsafe.GhostComponentSerializer.TypeCast<global::Vellatix.ECS.Components.Generated.IsCloneCDGhostComponentSerializer.Snapshot>(baseline));
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
         unsafe void IGhostSerializer.CopyToSnapshot(in GhostSerializerState serializerState, nint snapshot, nint component)

@@ -2,15 +2,12 @@ using System;
 using System.Runtime.CompilerServices;
 using Vellatix.ECS.Extensions;
 using Vellatix.UnityExtensions;
-using Vellatix.UnityExtensions.FixedPoint;
 using Unity.Burst;
 using Unity.Entities;
 using Unity.NetCode;
-using Unity.NetCode.Generated;
 using Unity.NetCode.LowLevel.Unsafe;
 using Unity.Collections;
 using Unity.Collections.LowLevel.Unsafe;
-using Unity.Entities.LowLevel.Unsafe;
 using UnityEngine;
 
 namespace Vellatix.ECS.Components.Generated
@@ -84,6 +81,47 @@ namespace Vellatix.ECS.Components.Generated
         public int ChangeMaskSizeInBits => ChangeMaskBits;
         public bool HasGhostFields => true;
         public int SizeInSnapshot => UnsafeUtility.SizeOf<Snapshot>();
+        [MethodImpl(MethodImplOptions.AggressiveInlining)]
+        public void CopyFromSnapshot(in GhostDeserializerState deserializerState, [NoAlias] IntPtr component, float snapshotInterpolationFactor, float snapshotInterpolationFactorRaw, [NoAlias, ReadOnly] IntPtr snapshotBefore, [NoAlias, ReadOnly] IntPtr snapshotAfter)
+        {
+            ref var componentData = ref GhostComponentSerializer.TypeCast<PetTalentBuffer>(component);
+            ref readonly var snapshotBeforeData = ref GhostComponentSerializer.TypeCast<Snapshot>(snapshotBefore);
+            ref readonly var snapshotAfterData = ref GhostComponentSerializer.TypeCast<Snapshot>(snapshotAfter);
+            CopyFromSnapshotGenerated(in deserializerState, ref componentData, snapshotInterpolationFactor, snapshotInterpolationFactorRaw, in snapshotBeforeData, in snapshotAfterData);
+        }
+        [MethodImpl(MethodImplOptions.AggressiveInlining)]
+        public void Serialize([NoAlias, ReadOnly] IntPtr snapshot, [NoAlias, ReadOnly] IntPtr baseline, [NoAlias] IntPtr changeMaskData, int startOffset, ref DataStreamWriter writer, in StreamCompressionModel compressionModel)
+        {
+            ref readonly var snapshotData = ref GhostComponentSerializer.TypeCast<Snapshot>(snapshot);
+            ref readonly var baselineData = ref GhostComponentSerializer.TypeCast<Snapshot>(baseline);
+            CalculateChangeMaskGenerated(in snapshotData, in baselineData, changeMaskData, startOffset);
+            SerializeGenerated(in snapshotData, in baselineData, changeMaskData, startOffset, ref writer, in compressionModel);
+        }
+        [MethodImpl(MethodImplOptions.AggressiveInlining)]
+        public void SerializeCombined([NoAlias, ReadOnly] IntPtr snapshot, [NoAlias, ReadOnly] IntPtr baseline, [NoAlias] IntPtr changeMaskData, int startOffset, ref DataStreamWriter writer, in StreamCompressionModel compressionModel)
+        {
+            ref readonly var snapshotData = ref GhostComponentSerializer.TypeCast<Snapshot>(snapshot);
+            ref readonly var baselineData = ref GhostComponentSerializer.TypeCast<Snapshot>(baseline);
+            SerializeCombinedGenerated(in snapshotData, in baselineData, changeMaskData, startOffset, ref writer, in compressionModel);
+        }
+        [MethodImpl(MethodImplOptions.AggressiveInlining)]
+        public void SerializeWithPredictedBaseline([NoAlias, ReadOnly] IntPtr snapshot, [NoAlias, ReadOnly] IntPtr baseline0, [NoAlias, ReadOnly] IntPtr baseline1, [NoAlias, ReadOnly] IntPtr baseline2, ref GhostDeltaPredictor predictor, [NoAlias] IntPtr changeMaskData, int startOffset, ref DataStreamWriter writer, in StreamCompressionModel compressionModel)
+        {
+            ref readonly var snapshotData = ref GhostComponentSerializer.TypeCast<Snapshot>(snapshot);
+            ref readonly var baseline1Data = ref GhostComponentSerializer.TypeCast<Snapshot>(baseline1);
+            ref readonly var baseline2Data = ref GhostComponentSerializer.TypeCast<Snapshot>(baseline2);
+            var predictedBaseline = GhostComponentSerializer.TypeCast<Snapshot>(baseline0);
+            PredictDeltaGenerated(ref predictedBaseline, in baseline1Data, in baseline2Data, ref predictor);
+            CalculateChangeMaskGenerated(in snapshotData, in predictedBaseline, changeMaskData, startOffset);
+            SerializeGenerated(in snapshotData, in predictedBaseline, changeMaskData, startOffset, ref writer, in compressionModel);
+        }
+        [MethodImpl(MethodImplOptions.AggressiveInlining)]
+        public void Deserialize(ref DataStreamReader reader, in StreamCompressionModel compressionModel, [NoAlias, ReadOnly] IntPtr changeMaskData, int startOffset, [NoAlias] IntPtr snapshot, [NoAlias, ReadOnly] IntPtr baseline)
+        {
+            ref var snapshotData = ref GhostComponentSerializer.TypeCast<Snapshot>(snapshot);
+            ref readonly var baselineData = ref GhostComponentSerializer.TypeCast<Snapshot>(baseline);
+            DeserializeGenerated(ref reader, in compressionModel, changeMaskData, startOffset, ref snapshotData, in baselineData);
+        }
         void IGhostSerializer.CopyToSnapshot(in GhostSerializerState serializerState, IntPtr snapshot, IntPtr component)
         {
             CopyToSnapshot(serializerState, snapshot, component);

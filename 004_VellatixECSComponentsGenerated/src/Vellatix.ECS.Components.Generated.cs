@@ -2,7 +2,6 @@ using Vellatix.ECS.Components;
 using System;
 using System.Runtime.CompilerServices;
 using Unity.Burst;
-using Unity.Burst.Intrinsics;
 using Unity.Collections;
 using Unity.Collections.LowLevel.Unsafe;
 using Unity.Entities;
@@ -167,6 +166,35 @@ namespace Vellatix.ECS.Components.Generated
                 s_StateInitialized = ComponentSerializationHelper<PiercingProjectileCD, PiercingProjectileCDGhostComponentSerializer.Snapshot, PiercingProjectileCDGhostComponentSerializer>.SetupFunctionPointers(ref s_State, ref state);
             }
             return s_State;
+        }
+        [MethodImpl(MethodImplOptions.AggressiveInlining)]
+        public void CopyFromSnapshot(in GhostDeserializerState deserializerState, [NoAlias] nint component, float snapshotInterpolationFactor, float snapshotInterpolationFactorRaw, [NoAlias][ReadOnly] nint snapshotBefore, [NoAlias][ReadOnly] nint snapshotAfter)
+        {
+            CopyFromSnapshotGenerated(deserializerState, ref GhostComponentSerializer.TypeCast<PiercingProjectileCD>(component), snapshotInterpolationFactor, snapshotInterpolationFactorRaw, GhostComponentSerializer.TypeCast<PiercingProjectileCDGhostComponentSerializer.Snapshot>(snapshotBefore), GhostComponentSerializer.TypeCast<PiercingProjectileCDGhostComponentSerializer.Snapshot>(snapshotAfter));
+        }
+        [MethodImpl(MethodImplOptions.AggressiveInlining)]
+        public void Serialize([NoAlias][ReadOnly] nint snapshot, [NoAlias][ReadOnly] nint baseline, [NoAlias] nint changeMaskData, int startOffset, ref DataStreamWriter writer, in StreamCompressionModel compressionModel)
+        {
+            CalculateChangeMaskGenerated(GhostComponentSerializer.TypeCast<PiercingProjectileCDGhostComponentSerializer.Snapshot>(snapshot), GhostComponentSerializer.TypeCast<PiercingProjectileCDGhostComponentSerializer.Snapshot>(baseline), changeMaskData, startOffset);
+            SerializeGenerated(GhostComponentSerializer.TypeCast<PiercingProjectileCDGhostComponentSerializer.Snapshot>(snapshot), GhostComponentSerializer.TypeCast<PiercingProjectileCDGhostComponentSerializer.Snapshot>(baseline), changeMaskData, startOffset, ref writer, compressionModel);
+        }
+        [MethodImpl(MethodImplOptions.AggressiveInlining)]
+        public void SerializeCombined([NoAlias][ReadOnly] nint snapshot, [NoAlias][ReadOnly] nint baseline, [NoAlias] nint changeMaskData, int startOffset, ref DataStreamWriter writer, in StreamCompressionModel compressionModel)
+        {
+            SerializeCombinedGenerated(GhostComponentSerializer.TypeCast<PiercingProjectileCDGhostComponentSerializer.Snapshot>(snapshot), GhostComponentSerializer.TypeCast<PiercingProjectileCDGhostComponentSerializer.Snapshot>(baseline), changeMaskData, startOffset, ref writer, compressionModel);
+        }
+        [MethodImpl(MethodImplOptions.AggressiveInlining)]
+        public void SerializeWithPredictedBaseline([NoAlias][ReadOnly] nint snapshot, [NoAlias][ReadOnly] nint baseline0, [NoAlias][ReadOnly] nint baseline1, [NoAlias][ReadOnly] nint baseline2, ref GhostDeltaPredictor predictor, [NoAlias] nint changeMaskData, int startOffset, ref DataStreamWriter writer, in StreamCompressionModel compressionModel)
+        {
+            var predictedBaseline = GhostComponentSerializer.TypeCast<PiercingProjectileCDGhostComponentSerializer.Snapshot>(baseline0);
+            PredictDeltaGenerated(ref predictedBaseline, GhostComponentSerializer.TypeCast<PiercingProjectileCDGhostComponentSerializer.Snapshot>(baseline1), GhostComponentSerializer.TypeCast<PiercingProjectileCDGhostComponentSerializer.Snapshot>(baseline2), ref predictor);
+            CalculateChangeMaskGenerated(GhostComponentSerializer.TypeCast<PiercingProjectileCDGhostComponentSerializer.Snapshot>(snapshot), predictedBaseline, changeMaskData, startOffset);
+            SerializeGenerated(GhostComponentSerializer.TypeCast<PiercingProjectileCDGhostComponentSerializer.Snapshot>(snapshot), predictedBaseline, changeMaskData, startOffset, ref writer, compressionModel);
+        }
+        [MethodImpl(MethodImplOptions.AggressiveInlining)]
+        public void Deserialize(ref DataStreamReader reader, in StreamCompressionModel compressionModel, [NoAlias][ReadOnly] nint changeMaskData, int startOffset, [NoAlias] nint snapshot, [NoAlias][ReadOnly] nint baseline)
+        {
+            DeserializeGenerated(ref reader, compressionModel, changeMaskData, startOffset, ref GhostComponentSerializer.TypeCast<PiercingProjectileCDGhostComponentSerializer.Snapshot>(snapshot), GhostComponentSerializer.TypeCast<PiercingProjectileCDGhostComponentSerializer.Snapshot>(baseline));
         }
         void IGhostSerializer.CopyToSnapshot(in GhostSerializerState serializerState, nint snapshot, nint component)
         {

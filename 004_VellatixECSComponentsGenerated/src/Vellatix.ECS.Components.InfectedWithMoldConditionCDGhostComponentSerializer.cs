@@ -6,7 +6,6 @@ using Unity.NetCode;
 using Unity.NetCode.LowLevel.Unsafe;
 using Unity.Collections;
 using Unity.Burst;
-using Unity.Burst.Intrinsics;
 using Unity.Collections.LowLevel.Unsafe;
 
 using Vellatix.ECS.Components;
@@ -134,6 +133,36 @@ namespace Vellatix.ECS.Components.Generated
             return s_State;
         }
 
+        public struct Snapshot { }
+        [MethodImpl(MethodImplOptions.AggressiveInlining)]
+        public void CopyFromSnapshot(in GhostDeserializerState deserializerState, [NoAlias] nint component, float snapshotInterpolationFactor, float snapshotInterpolationFactorRaw, [NoAlias] [ReadOnly] nint snapshotBefore, [NoAlias] [ReadOnly] nint snapshotAfter)
+        {
+            CopyFromSnapshotGenerated(in deserializerState, ref GhostComponentSerializer.TypeCast<InfectedWithMoldConditionCD>(component), snapshotInterpolationFactor, snapshotInterpolationFactorRaw, in GhostComponentSerializer.TypeCast<InfectedWithMoldConditionCDGhostComponentSerializer.Snapshot>(snapshotBefore), in GhostComponentSerializer.TypeCast<InfectedWithMoldConditionCDGhostComponentSerializer.Snapshot>(snapshotAfter));
+        }
+        [MethodImpl(MethodImplOptions.AggressiveInlining)]
+        public void Serialize([NoAlias] [ReadOnly] nint snapshot, [NoAlias] [ReadOnly] nint baseline, [NoAlias] nint changeMaskData, int startOffset, ref DataStreamWriter writer, in StreamCompressionModel compressionModel)
+        {
+            CalculateChangeMaskGenerated(in GhostComponentSerializer.TypeCast<InfectedWithMoldConditionCDGhostComponentSerializer.Snapshot>(snapshot), in GhostComponentSerializer.TypeCast<InfectedWithMoldConditionCDGhostComponentSerializer.Snapshot>(baseline), changeMaskData, startOffset);
+            SerializeGenerated(in GhostComponentSerializer.TypeCast<InfectedWithMoldConditionCDGhostComponentSerializer.Snapshot>(snapshot), in GhostComponentSerializer.TypeCast<InfectedWithMoldConditionCDGhostComponentSerializer.Snapshot>(baseline), changeMaskData, startOffset, ref writer, in compressionModel);
+        }
+        [MethodImpl(MethodImplOptions.AggressiveInlining)]
+        public void SerializeCombined([NoAlias] [ReadOnly] nint snapshot, [NoAlias] [ReadOnly] nint baseline, [NoAlias] nint changeMaskData, int startOffset, ref DataStreamWriter writer, in StreamCompressionModel compressionModel)
+        {
+            SerializeCombinedGenerated(in GhostComponentSerializer.TypeCast<InfectedWithMoldConditionCDGhostComponentSerializer.Snapshot>(snapshot), in GhostComponentSerializer.TypeCast<InfectedWithMoldConditionCDGhostComponentSerializer.Snapshot>(baseline), changeMaskData, startOffset, ref writer, in compressionModel);
+        }
+        [MethodImpl(MethodImplOptions.AggressiveInlining)]
+        public void SerializeWithPredictedBaseline([NoAlias] [ReadOnly] nint snapshot, [NoAlias] [ReadOnly] nint baseline0, [NoAlias] [ReadOnly] nint baseline1, [NoAlias] [ReadOnly] nint baseline2, ref GhostDeltaPredictor predictor, [NoAlias] nint changeMaskData, int startOffset, ref DataStreamWriter writer, in StreamCompressionModel compressionModel)
+        {
+            var predictedBaseline = GhostComponentSerializer.TypeCast<InfectedWithMoldConditionCDGhostComponentSerializer.Snapshot>(baseline0);
+            PredictDeltaGenerated(ref predictedBaseline, in GhostComponentSerializer.TypeCast<InfectedWithMoldConditionCDGhostComponentSerializer.Snapshot>(baseline1), in GhostComponentSerializer.TypeCast<InfectedWithMoldConditionCDGhostComponentSerializer.Snapshot>(baseline2), ref predictor);
+            CalculateChangeMaskGenerated(in GhostComponentSerializer.TypeCast<InfectedWithMoldConditionCDGhostComponentSerializer.Snapshot>(snapshot), in predictedBaseline, changeMaskData, startOffset);
+            SerializeGenerated(in GhostComponentSerializer.TypeCast<InfectedWithMoldConditionCDGhostComponentSerializer.Snapshot>(snapshot), in predictedBaseline, changeMaskData, startOffset, ref writer, in compressionModel);
+        }
+        [MethodImpl(MethodImplOptions.AggressiveInlining)]
+        public void Deserialize(ref DataStreamReader reader, in StreamCompressionModel compressionModel, [NoAlias] [ReadOnly] nint changeMaskData, int startOffset, [NoAlias] nint snapshot, [NoAlias] [ReadOnly] nint baseline)
+        {
+            DeserializeGenerated(ref reader, in compressionModel, changeMaskData, startOffset, ref GhostComponentSerializer.TypeCast<InfectedWithMoldConditionCDGhostComponentSerializer.Snapshot>(snapshot), in GhostComponentSerializer.TypeCast<InfectedWithMoldConditionCDGhostComponentSerializer.Snapshot>(baseline));
+        }
         /// <summary>
         /// The explicit interface members only forward to the struct's own overloads. Keep their
         /// argument order identical.

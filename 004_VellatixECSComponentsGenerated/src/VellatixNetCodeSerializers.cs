@@ -145,6 +145,35 @@ namespace Vellatix.ECS.Components.Generated
 				snapshot.Value = baseline.Value;
 			}
 		}
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
+		public void CopyFromSnapshot(in Unity.NetCode.GhostDeserializerState deserializerState, [Unity.Burst.NoAlias] IntPtr component, float snapshotInterpolationFactor, float snapshotInterpolationFactorRaw, [Unity.Burst.NoAlias, Unity.Collections.ReadOnly] IntPtr snapshotBefore, [Unity.Burst.NoAlias, Unity.Collections.ReadOnly] IntPtr snapshotAfter)
+		{
+			CopyFromSnapshotGenerated(in deserializerState, ref Unity.NetCode.LowLevel.Unsafe.GhostComponentSerializer.TypeCast<OctopusBossHasAppearedCD>(component), snapshotInterpolationFactor, snapshotInterpolationFactorRaw, in Unity.NetCode.LowLevel.Unsafe.GhostComponentSerializer.TypeCast<OctopusBossHasAppearedCDGhostComponentSerializer.Snapshot>(snapshotBefore), in Unity.NetCode.LowLevel.Unsafe.GhostComponentSerializer.TypeCast<OctopusBossHasAppearedCDGhostComponentSerializer.Snapshot>(snapshotAfter));
+		}
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
+		public void Serialize([Unity.Burst.NoAlias, Unity.Collections.ReadOnly] IntPtr snapshot, [Unity.Burst.NoAlias, Unity.Collections.ReadOnly] IntPtr baseline, [Unity.Burst.NoAlias] IntPtr changeMaskData, int startOffset, ref Unity.Collections.DataStreamWriter writer, in Unity.Collections.StreamCompressionModel compressionModel)
+		{
+			CalculateChangeMaskGenerated(in Unity.NetCode.LowLevel.Unsafe.GhostComponentSerializer.TypeCast<OctopusBossHasAppearedCDGhostComponentSerializer.Snapshot>(snapshot), in Unity.NetCode.LowLevel.Unsafe.GhostComponentSerializer.TypeCast<OctopusBossHasAppearedCDGhostComponentSerializer.Snapshot>(baseline), changeMaskData, startOffset);
+			SerializeGenerated(in Unity.NetCode.LowLevel.Unsafe.GhostComponentSerializer.TypeCast<OctopusBossHasAppearedCDGhostComponentSerializer.Snapshot>(snapshot), in Unity.NetCode.LowLevel.Unsafe.GhostComponentSerializer.TypeCast<OctopusBossHasAppearedCDGhostComponentSerializer.Snapshot>(baseline), changeMaskData, startOffset, ref writer, in compressionModel);
+		}
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
+		public void SerializeCombined([Unity.Burst.NoAlias, Unity.Collections.ReadOnly] IntPtr snapshot, [Unity.Burst.NoAlias, Unity.Collections.ReadOnly] IntPtr baseline, [Unity.Burst.NoAlias] IntPtr changeMaskData, int startOffset, ref Unity.Collections.DataStreamWriter writer, in Unity.Collections.StreamCompressionModel compressionModel)
+		{
+			SerializeCombinedGenerated(in Unity.NetCode.LowLevel.Unsafe.GhostComponentSerializer.TypeCast<OctopusBossHasAppearedCDGhostComponentSerializer.Snapshot>(snapshot), in Unity.NetCode.LowLevel.Unsafe.GhostComponentSerializer.TypeCast<OctopusBossHasAppearedCDGhostComponentSerializer.Snapshot>(baseline), changeMaskData, startOffset, ref writer, in compressionModel);
+		}
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
+		public void SerializeWithPredictedBaseline([Unity.Burst.NoAlias, Unity.Collections.ReadOnly] IntPtr snapshot, [Unity.Burst.NoAlias, Unity.Collections.ReadOnly] IntPtr baseline0, [Unity.Burst.NoAlias, Unity.Collections.ReadOnly] IntPtr baseline1, [Unity.Burst.NoAlias, Unity.Collections.ReadOnly] IntPtr baseline2, ref Unity.NetCode.GhostDeltaPredictor predictor, [Unity.Burst.NoAlias] IntPtr changeMaskData, int startOffset, ref Unity.Collections.DataStreamWriter writer, in Unity.Collections.StreamCompressionModel compressionModel)
+		{
+			var predictedBaseline = Unity.NetCode.LowLevel.Unsafe.GhostComponentSerializer.TypeCast<OctopusBossHasAppearedCDGhostComponentSerializer.Snapshot>(baseline0);
+			PredictDeltaGenerated(ref predictedBaseline, in Unity.NetCode.LowLevel.Unsafe.GhostComponentSerializer.TypeCast<OctopusBossHasAppearedCDGhostComponentSerializer.Snapshot>(baseline1), in Unity.NetCode.LowLevel.Unsafe.GhostComponentSerializer.TypeCast<OctopusBossHasAppearedCDGhostComponentSerializer.Snapshot>(baseline2), ref predictor);
+			CalculateChangeMaskGenerated(in Unity.NetCode.LowLevel.Unsafe.GhostComponentSerializer.TypeCast<OctopusBossHasAppearedCDGhostComponentSerializer.Snapshot>(snapshot), in predictedBaseline, changeMaskData, startOffset);
+			SerializeGenerated(in Unity.NetCode.LowLevel.Unsafe.GhostComponentSerializer.TypeCast<OctopusBossHasAppearedCDGhostComponentSerializer.Snapshot>(snapshot), in predictedBaseline, changeMaskData, startOffset, ref writer, in compressionModel);
+		}
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
+		public void Deserialize(ref Unity.Collections.DataStreamReader reader, in Unity.Collections.StreamCompressionModel compressionModel, [Unity.Burst.NoAlias, Unity.Collections.ReadOnly] IntPtr changeMaskData, int startOffset, [Unity.Burst.NoAlias] IntPtr snapshot, [Unity.Burst.NoAlias, Unity.Collections.ReadOnly] IntPtr baseline)
+		{
+			DeserializeGenerated(ref reader, in compressionModel, changeMaskData, startOffset, ref Unity.NetCode.LowLevel.Unsafe.GhostComponentSerializer.TypeCast<OctopusBossHasAppearedCDGhostComponentSerializer.Snapshot>(snapshot), in Unity.NetCode.LowLevel.Unsafe.GhostComponentSerializer.TypeCast<OctopusBossHasAppearedCDGhostComponentSerializer.Snapshot>(baseline));
+		}
 		void Unity.NetCode.IGhostSerializer.CopyToSnapshot(in Unity.NetCode.GhostSerializerState serializerState, IntPtr snapshot, IntPtr component)
 		{
 			CopyToSnapshot(in serializerState, snapshot, component);
@@ -301,6 +330,35 @@ namespace Vellatix.ECS.Components.Generated
 				// Unchanged on the wire, so the baseline value is carried forward.
 				snapshot.Value = baseline.Value;
 			}
+		}
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
+		public void CopyFromSnapshot(in Unity.NetCode.GhostDeserializerState deserializerState, [Unity.Burst.NoAlias] IntPtr component, float snapshotInterpolationFactor, float snapshotInterpolationFactorRaw, [Unity.Burst.NoAlias, Unity.Collections.ReadOnly] IntPtr snapshotBefore, [Unity.Burst.NoAlias, Unity.Collections.ReadOnly] IntPtr snapshotAfter)
+		{
+			CopyFromSnapshotGenerated(in deserializerState, ref Unity.NetCode.LowLevel.Unsafe.GhostComponentSerializer.TypeCast<ScarabBossHasAppearedCD>(component), snapshotInterpolationFactor, snapshotInterpolationFactorRaw, in Unity.NetCode.LowLevel.Unsafe.GhostComponentSerializer.TypeCast<ScarabBossHasAppearedCDGhostComponentSerializer.Snapshot>(snapshotBefore), in Unity.NetCode.LowLevel.Unsafe.GhostComponentSerializer.TypeCast<ScarabBossHasAppearedCDGhostComponentSerializer.Snapshot>(snapshotAfter));
+		}
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
+		public void Serialize([Unity.Burst.NoAlias, Unity.Collections.ReadOnly] IntPtr snapshot, [Unity.Burst.NoAlias, Unity.Collections.ReadOnly] IntPtr baseline, [Unity.Burst.NoAlias] IntPtr changeMaskData, int startOffset, ref Unity.Collections.DataStreamWriter writer, in Unity.Collections.StreamCompressionModel compressionModel)
+		{
+			CalculateChangeMaskGenerated(in Unity.NetCode.LowLevel.Unsafe.GhostComponentSerializer.TypeCast<ScarabBossHasAppearedCDGhostComponentSerializer.Snapshot>(snapshot), in Unity.NetCode.LowLevel.Unsafe.GhostComponentSerializer.TypeCast<ScarabBossHasAppearedCDGhostComponentSerializer.Snapshot>(baseline), changeMaskData, startOffset);
+			SerializeGenerated(in Unity.NetCode.LowLevel.Unsafe.GhostComponentSerializer.TypeCast<ScarabBossHasAppearedCDGhostComponentSerializer.Snapshot>(snapshot), in Unity.NetCode.LowLevel.Unsafe.GhostComponentSerializer.TypeCast<ScarabBossHasAppearedCDGhostComponentSerializer.Snapshot>(baseline), changeMaskData, startOffset, ref writer, in compressionModel);
+		}
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
+		public void SerializeCombined([Unity.Burst.NoAlias, Unity.Collections.ReadOnly] IntPtr snapshot, [Unity.Burst.NoAlias, Unity.Collections.ReadOnly] IntPtr baseline, [Unity.Burst.NoAlias] IntPtr changeMaskData, int startOffset, ref Unity.Collections.DataStreamWriter writer, in Unity.Collections.StreamCompressionModel compressionModel)
+		{
+			SerializeCombinedGenerated(in Unity.NetCode.LowLevel.Unsafe.GhostComponentSerializer.TypeCast<ScarabBossHasAppearedCDGhostComponentSerializer.Snapshot>(snapshot), in Unity.NetCode.LowLevel.Unsafe.GhostComponentSerializer.TypeCast<ScarabBossHasAppearedCDGhostComponentSerializer.Snapshot>(baseline), changeMaskData, startOffset, ref writer, in compressionModel);
+		}
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
+		public void SerializeWithPredictedBaseline([Unity.Burst.NoAlias, Unity.Collections.ReadOnly] IntPtr snapshot, [Unity.Burst.NoAlias, Unity.Collections.ReadOnly] IntPtr baseline0, [Unity.Burst.NoAlias, Unity.Collections.ReadOnly] IntPtr baseline1, [Unity.Burst.NoAlias, Unity.Collections.ReadOnly] IntPtr baseline2, ref Unity.NetCode.GhostDeltaPredictor predictor, [Unity.Burst.NoAlias] IntPtr changeMaskData, int startOffset, ref Unity.Collections.DataStreamWriter writer, in Unity.Collections.StreamCompressionModel compressionModel)
+		{
+			var predictedBaseline = Unity.NetCode.LowLevel.Unsafe.GhostComponentSerializer.TypeCast<ScarabBossHasAppearedCDGhostComponentSerializer.Snapshot>(baseline0);
+			PredictDeltaGenerated(ref predictedBaseline, in Unity.NetCode.LowLevel.Unsafe.GhostComponentSerializer.TypeCast<ScarabBossHasAppearedCDGhostComponentSerializer.Snapshot>(baseline1), in Unity.NetCode.LowLevel.Unsafe.GhostComponentSerializer.TypeCast<ScarabBossHasAppearedCDGhostComponentSerializer.Snapshot>(baseline2), ref predictor);
+			CalculateChangeMaskGenerated(in Unity.NetCode.LowLevel.Unsafe.GhostComponentSerializer.TypeCast<ScarabBossHasAppearedCDGhostComponentSerializer.Snapshot>(snapshot), in predictedBaseline, changeMaskData, startOffset);
+			SerializeGenerated(in Unity.NetCode.LowLevel.Unsafe.GhostComponentSerializer.TypeCast<ScarabBossHasAppearedCDGhostComponentSerializer.Snapshot>(snapshot), in predictedBaseline, changeMaskData, startOffset, ref writer, in compressionModel);
+		}
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
+		public void Deserialize(ref Unity.Collections.DataStreamReader reader, in Unity.Collections.StreamCompressionModel compressionModel, [Unity.Burst.NoAlias, Unity.Collections.ReadOnly] IntPtr changeMaskData, int startOffset, [Unity.Burst.NoAlias] IntPtr snapshot, [Unity.Burst.NoAlias, Unity.Collections.ReadOnly] IntPtr baseline)
+		{
+			DeserializeGenerated(ref reader, in compressionModel, changeMaskData, startOffset, ref Unity.NetCode.LowLevel.Unsafe.GhostComponentSerializer.TypeCast<ScarabBossHasAppearedCDGhostComponentSerializer.Snapshot>(snapshot), in Unity.NetCode.LowLevel.Unsafe.GhostComponentSerializer.TypeCast<ScarabBossHasAppearedCDGhostComponentSerializer.Snapshot>(baseline));
 		}
 		void Unity.NetCode.IGhostSerializer.CopyToSnapshot(in Unity.NetCode.GhostSerializerState serializerState, IntPtr snapshot, IntPtr component)
 		{

@@ -18,4 +18,24 @@ namespace Unity.Burst
     public sealed class BurstDiscardAttribute : Attribute
     {
     }
+
+    // Nothing is compiled: there is no deferred compilation and no function pointer.
+    public static class BurstCompiler
+    {
+        public static IntPtr CompileILPPMethod2(RuntimeMethodHandle burstMethodHandle) => IntPtr.Zero;
+
+        public static unsafe void* GetILPPMethodFunctionPointer2(IntPtr ilppMethod, RuntimeMethodHandle managedMethodHandle, RuntimeTypeHandle delegateTypeHandle) => null;
+    }
+
+    public static class BurstRuntime
+    {
+        // FNV-1a over the type's full name.
+        public static long GetHashCode64<T>()
+        {
+            ulong hash = 14695981039346656037;
+            foreach (char c in typeof(T).FullName)
+                hash = (hash ^ c) * 1099511628211;
+            return (long)hash;
+        }
+    }
 }

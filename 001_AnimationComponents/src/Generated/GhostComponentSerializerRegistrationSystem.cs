@@ -1,4 +1,5 @@
 using System;
+using AOT;
 using Unity.Burst;
 using Unity.Collections;
 using Unity.Entities;

@@ -3,14 +3,9 @@ using Unity.NetCode;
 using Unity.Transforms;
 using Unity.Collections;
 using Unity.Mathematics;
-using Vellatix.Array;
-using Vellatix.Tween;
 using Unity.Burst;
 using Vellatix.UnityExtensions;
-using Vellatix.Unity;
 using UnityEngine;
-using Unity.Physics;
-using Unity.Physics.Authoring;
 
 namespace Vellatix.ECS.Components
 {

@@ -1,7 +1,6 @@
 using Vellatix.UnityExtensions;
 using Unity.Entities;
 using Unity.NetCode;
-using UnityEngine.Serialization;
 
 namespace Vellatix.ECS.Components
 {

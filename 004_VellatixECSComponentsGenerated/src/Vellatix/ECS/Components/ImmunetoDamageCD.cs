@@ -1,5 +1,4 @@
 using Vellatix.ECS.Components.Generated;
-using Vellatix.Events;
 using Unity.Entities;
 using Unity.NetCode;
 

@@ -1,5 +1,4 @@
 using System;
-using Vellatix.Unity;
 using Unity.Burst;
 using Unity.Collections;
 using Unity.Entities;

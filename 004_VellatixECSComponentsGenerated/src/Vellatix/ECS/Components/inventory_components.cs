@@ -1,17 +1,12 @@
-using Vellatix.Inventory;
-using Vellatix.Interaction;
 using Vellatix.UnityExtensions;
 using Unity.NetCode;
 using Unity.Entities;
-using Vellatix.ECS.MonoBehaviours;
 using static Unity.Entities.SystemAPI;
-using Vellatix.Base;
 using UnityEngine;
 using Unity.Mathematics;
 using Unity.Collections;
 using Unity.Burst;
 using Unity.Collections.LowLevel.Unsafe;
-using Unity.Physics;
 using Vellatix.ECS.Extensions;
 
 using VellatixProperties;
