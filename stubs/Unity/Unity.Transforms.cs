@@ -1,11 +1,12 @@
-// Stand-in for Unity.Transforms: the position component that a ghost serializer replicates.
+// Stand-in for Unity.Transforms: the position component, whose value ghosts replicate.
 using Unity.Entities;
 using Unity.Mathematics;
+using Unity.NetCode;
 
 namespace Unity.Transforms
 {
     public struct Translation : IComponentData
     {
-        public float3 Value;
+        [GhostField] public float3 Value;
     }
 }
