@@ -60,6 +60,7 @@ public static class Program
         }
         TriggerAnimations();
         ConvertOneOfEachKind(blobAssetStore);
+        ReplicateGhosts(server, client);
 
         foreach (var world in new[] { server, client })
         {
@@ -188,6 +189,49 @@ public static class Program
         Console.WriteLine($"   billboards on {entities[3]}: rank {em.HasComponent<AvatarRankBillboardTag>(entities[3])}, ping {em.HasComponent<AvatarPingBillboardTag>(entities[3])}");
         em.CreateEntityQuery(typeof(AvatarRankBillboardTag)).EnableRankBillboardComponents(em, false);
         Console.WriteLine($"   rank billboard after turning it off through a query: {em.HasComponent<RankBillboardCD>(entities[3])}");
+    }
+
+    // Two server ghosts replicated to the client through the registered serializers.
+    static void ReplicateGhosts(World server, World client)
+    {
+        var em = server.EntityManager;
+        int registered = em.CreateEntityQuery(typeof(GhostComponentSerializerCollectionData)).GetSingleton<GhostComponentSerializerCollectionData>().Serializers.Count;
+        Console.WriteLine($"== Ghosts: {registered} serializers registered in the server world, " +
+                          $"{client.EntityManager.CreateEntityQuery(typeof(GhostComponentSerializerCollectionData)).GetSingleton<GhostComponentSerializerCollectionData>().Serializers.Count} in the client world");
+        var king = em.CreateEntity();
+        var pet = em.CreateEntity();
+        em.AddComponentData(king, new GhostInstance { ghostId = 1, spawnTick = new NetworkTick(1) });
+        em.AddComponentData(king, new NameCD { Value = "Slime king" });
+        em.AddComponentData(king, new CraftingCD { currentlyCraftingIndex = 2, timeLeftToCraft = 4.6f });
+        em.AddComponent<IndestructibleCD>(king);
+        em.SetComponentEnabled<IndestructibleCD>(king, false);
+        em.AddComponentData(pet, new GhostInstance { ghostId = 2, spawnTick = new NetworkTick(1) });
+        em.AddComponentData(pet, new OwnerReferenceCD { owner = king });
+        var talents = em.AddBuffer<PetTalentBuffer>(pet);
+        talents.Add(new PetTalentBuffer { petTalentID = (PetTalent)1, points = 3 });
+        talents.Add(new PetTalentBuffer { petTalentID = (PetTalent)2, points = 5 });
+        Print("server", server, king, pet);
+
+        var replication = new GhostReplication(server, client);
+        Console.WriteLine($"   first replication: {replication.Replicate()} bits");
+        var clientKing = Ghost(client, 1);
+        Print("client", client, clientKing, Ghost(client, 2));
+        Console.WriteLine($"   unchanged: {replication.Replicate()} bits");
+        em.SetComponentData(king, new CraftingCD { currentlyCraftingIndex = 2, timeLeftToCraft = 2.2f });
+        Console.WriteLine($"   after crafting time changed: {replication.Replicate()} bits; client crafting time {client.EntityManager.GetComponentData<CraftingCD>(clientKing).timeLeftToCraft}");
+    }
+
+    static Entity Ghost(World world, int ghostId) =>
+        world.EntityManager.CreateEntityQuery(typeof(GhostInstance)).ToEntityArray(Unity.Collections.Allocator.Temp)
+            .First(e => world.EntityManager.GetComponentData<GhostInstance>(e).ghostId == ghostId);
+
+    static void Print(string side, World world, Entity king, Entity pet)
+    {
+        var em = world.EntityManager;
+        var crafting = em.GetComponentData<CraftingCD>(king);
+        Console.WriteLine($"   {side}: {king} named \"{em.GetComponentData<NameCD>(king).Value}\", crafting {crafting.currentlyCraftingIndex} for {crafting.timeLeftToCraft}s, " +
+                          $"indestructible {em.IsComponentEnabled<IndestructibleCD>(king)}; {pet} owned by {em.GetComponentData<OwnerReferenceCD>(pet).owner}, " +
+                          $"talents {string.Join(", ", em.GetBuffer<PetTalentBuffer>(pet).ToArray().Select(t => $"{t.petTalentID}:{t.points}"))}");
     }
 
     static void PrintAquarium(World client, Entity aquariumEntity, Aquarium aquarium, int frame)
