@@ -114,7 +114,7 @@ namespace Unity.Entities
         public readonly List<Type> Requirements = new List<Type>();
 
         public bool ShouldRun() =>
-            Enabled && Requirements.All(t => World.EntityManager.AllEntities().Any(e => World.EntityManager.StoreOf(t).IsPresent(e.Index)));
+            Enabled && Requirements.All(t => World.EntityManager.CreateEntityQuery(t).CalculateEntityCount() > 0);
 
         public void Call(Action<ComponentSystemBase> managed, bool update)
         {
