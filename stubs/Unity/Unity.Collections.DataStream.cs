@@ -102,8 +102,6 @@ namespace Unity.Collections
             bitsRead = 0;
         }
 
-        public int GetBitsRead() => bitsRead;
-
         public uint ReadRawBits(int numbits)
         {
             uint value = 0;

@@ -28,7 +28,6 @@ namespace Unity.Collections
     {
         private T[] items;
 
-        public NativeArray(int length, Allocator allocator) { items = new T[length]; }
         public NativeArray(T[] array, Allocator allocator) { items = (T[])array.Clone(); }
         public NativeArray(NativeArray<T> array, Allocator allocator) { items = (T[])array.items.Clone(); }
 

@@ -19,7 +19,6 @@ namespace Unity.Entities
         private readonly T[] items;
         internal BlobBuilderArray(T[] items) { this.items = items; }
 
-        public int Length => items.Length;
         public ref T this[int index] => ref items[index];
     }
 
@@ -27,7 +26,6 @@ namespace Unity.Entities
     {
         internal T[] Root;
 
-        public bool IsCreated => Root != null;
         public ref T Value => ref Root[0];
         public void Dispose() { }
     }

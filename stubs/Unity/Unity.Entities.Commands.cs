@@ -20,8 +20,6 @@ namespace Unity.Entities
 
         public EntityCommandBuffer(Allocator allocator) { commands = new Commands(); }
 
-        public bool IsCreated => commands != null;
-
         private void Record(Action<EntityManager, Func<Entity, Entity>> command) => commands.List.Add(command);
 
         public Entity Instantiate(Entity prefab)
@@ -43,11 +41,6 @@ namespace Unity.Entities
 
         public void AppendToBuffer<T>(Entity entity, T element) where T : struct, IBufferElementData =>
             Record((em, map) => em.GetBuffer<T>(map(entity)).Add(Remap(element, map)));
-
-        public void SetComponentEnabled<T>(Entity entity, bool value) where T : struct =>
-            Record((em, map) => em.SetComponentEnabled<T>(map(entity), value));
-
-        public void DestroyEntity(Entity entity) => Record((em, map) => em.DestroyEntity(map(entity)));
 
         [ThreadStatic] private static Dictionary<Entity, Entity> Placed;
 

@@ -99,7 +99,6 @@ namespace Unity.Entities
         private readonly World world;
         internal WorldUnmanaged(World world) { this.world = world; }
         public TimeData Time => world.Time;
-        public string Name => world.Name;
         internal World World => world;
     }
 
@@ -181,7 +180,6 @@ namespace Unity.Entities
 
         protected internal virtual void OnCreate() { }
         protected internal virtual void OnUpdate() { }
-        public void RequireForUpdate<T>() => Node.Requirements.Add(typeof(T));
     }
 
     public class ComponentSystemGroup : ComponentSystemBase
@@ -359,13 +357,11 @@ namespace Unity.Entities
         public static RefRW<T> GetSingletonRW<T>() where T : struct, IComponentData => SingletonQuery<T>().GetSingletonRW<T>();
         public static void SetSingleton<T>(T value) where T : struct, IComponentData => SingletonQuery<T>().SetSingleton(value);
         public static bool TryGetSingleton<T>(out T value) where T : struct, IComponentData => SingletonQuery<T>().TryGetSingleton(out value);
-        public static Entity GetSingletonEntity<T>() where T : struct, IComponentData => SingletonQuery<T>().GetSingletonEntity();
 
         public static ComponentLookup<T> GetComponentLookup<T>(bool isReadOnly = false) where T : struct => new ComponentLookup<T>(EntityManager);
         public static BufferLookup<T> GetBufferLookup<T>(bool isReadOnly = false) where T : struct, IBufferElementData => new BufferLookup<T>(EntityManager);
 
         public static void SetComponentEnabled<T>(Entity entity, bool value) where T : struct => EntityManager.SetComponentEnabled<T>(entity, value);
-        public static bool IsComponentEnabled<T>(Entity entity) where T : struct => EntityManager.IsComponentEnabled<T>(entity);
 
         public static EntityQueryBuilder QueryBuilder() => new EntityQueryBuilder(Allocator.Temp);
 
@@ -405,7 +401,6 @@ namespace Unity.Entities
         }
 
         public QueryEnumerable<T1> WithAll<T>() { all.Add(typeof(T)); return this; }
-        public QueryEnumerable<T1> WithNone<T>() { none.Add(typeof(T)); return this; }
 
         private Entity[] Entities() => QueryItem.Entities(entityManager, new[] { typeof(T1) }, all, none);
 
@@ -435,7 +430,6 @@ namespace Unity.Entities
         }
 
         public QueryEnumerable<T1, T2> WithAll<T>() { all.Add(typeof(T)); return this; }
-        public QueryEnumerable<T1, T2> WithNone<T>() { none.Add(typeof(T)); return this; }
 
         private Entity[] Entities() => QueryItem.Entities(entityManager, new[] { typeof(T1), typeof(T2) }, all, none);
 

@@ -63,12 +63,10 @@ namespace Unity.Entities
         public Type Type;
 
         public static ComponentType ReadWrite<T>() => new ComponentType { Type = typeof(T) };
-        public static ComponentType ReadOnly<T>() => new ComponentType { Type = typeof(T) };
         public static implicit operator ComponentType(Type type) => new ComponentType { Type = type };
 
         // A type with no fields holds no data.
         public bool IsZeroSized => Type.GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic).Length == 0;
-        public bool IsBuffer => typeof(IBufferElementData).IsAssignableFrom(Type);
         public override string ToString() => Type.Name;
     }
 
@@ -157,9 +155,7 @@ namespace Unity.Entities
 
     public class EntityManager
     {
-        private readonly List<int> versions = new List<int> { 0 };
-        private readonly List<bool> alive = new List<bool> { false };
-        private readonly Stack<int> free = new Stack<int>();
+        private int entityCount;
         private readonly Dictionary<Type, ComponentStore> stores = new Dictionary<Type, ComponentStore>();
 
         public World World { get; }
@@ -178,54 +174,26 @@ namespace Unity.Entities
 
         internal IEnumerable<Entity> AllEntities()
         {
-            for (int i = 1; i < alive.Count; i++)
-                if (alive[i])
-                    yield return new Entity { Index = i, Version = versions[i] };
+            for (int i = 1; i <= entityCount; i++)
+                yield return new Entity { Index = i, Version = 1 };
         }
 
         public Entity CreateEntity(params ComponentType[] types)
         {
-            int index;
-            if (free.Count > 0)
-            {
-                index = free.Pop();
-                versions[index]++;
-                alive[index] = true;
-            }
-            else
-            {
-                index = alive.Count;
-                versions.Add(1);
-                alive.Add(true);
-            }
-            var entity = new Entity { Index = index, Version = versions[index] };
+            var entity = new Entity { Index = ++entityCount, Version = 1 };
             foreach (var type in types)
                 AddComponent(entity, type);
             return entity;
         }
 
         public bool Exists(Entity entity) =>
-            entity.Index > 0 && entity.Index < alive.Count && alive[entity.Index] && versions[entity.Index] == entity.Version;
+            entity.Index > 0 && entity.Index <= entityCount && entity.Version == 1;
 
         private int Check(Entity entity)
         {
             if (!Exists(entity))
                 throw new ArgumentException($"{entity} does not exist");
             return entity.Index;
-        }
-
-        // Destroying an entity destroys the entities of its LinkedEntityGroup too.
-        public void DestroyEntity(Entity entity)
-        {
-            int index = Check(entity);
-            if (HasBuffer<LinkedEntityGroup>(entity))
-                foreach (var linked in Buffers<LinkedEntityGroup>().Values[index].ToArray())
-                    if (linked.Value != entity && Exists(linked.Value))
-                        DestroyEntity(linked.Value);
-            foreach (var store in stores.Values)
-                store.Remove(index);
-            alive[index] = false;
-            free.Push(index);
         }
 
         public Entity Instantiate(Entity prefab)
@@ -307,9 +275,6 @@ namespace Unity.Entities
                 .Select(s => new ComponentType { Type = s.Type }).ToArray(), allocator);
         }
 
-        public NativeArray<Entity> GetAllEntities(Allocator allocator = Allocator.Temp) =>
-            new NativeArray<Entity>(AllEntities().ToArray(), allocator);
-
         internal object GetBoxed(Entity entity, Type type) => StoreOf(type).GetBoxed(Check(entity));
         internal void SetBoxed(Entity entity, Type type, object value) => StoreOf(type).SetBoxed(Check(entity), value);
 
@@ -329,7 +294,6 @@ namespace Unity.Entities
         }
 
         public ref T ValueRW => ref store.Values[index];
-        public ref readonly T ValueRO => ref store.Values[index];
     }
 
     public struct DynamicBuffer<T> where T : struct
@@ -341,7 +305,6 @@ namespace Unity.Entities
         public int Length => list.Count;
         public int Capacity => list.Capacity;
         public void EnsureCapacity(int length) => list.Capacity = Math.Max(list.Capacity, length);
-        public bool IsCreated => list != null;
 
         public T this[int index]
         {
@@ -423,9 +386,7 @@ namespace Unity.Entities
             none = new List<Type>();
         }
 
-        public EntityQueryBuilder WithAll<T>() { all.Add(typeof(T)); return this; }
         public EntityQueryBuilder WithAllRW<T>() { all.Add(typeof(T)); return this; }
-        public EntityQueryBuilder WithNone<T>() { none.Add(typeof(T)); return this; }
 
         public EntityQuery Build(EntityManager entityManager) => new EntityQuery(entityManager, all, none);
         public EntityQuery Build(ref SystemState state) => Build(state.EntityManager);

@@ -14,10 +14,8 @@ namespace Unity.NetCode
 
         public static NetworkTick Invalid => default;
         public bool IsValid => SerializedData != 0;
-        public uint TickIndexForValidTick => SerializedData;
 
         public int TicksSince(NetworkTick older) => unchecked((int)(SerializedData - older.SerializedData));
-        public bool IsNewerThan(NetworkTick old) => TicksSince(old) > 0;
 
         public bool Equals(NetworkTick other) => SerializedData == other.SerializedData;
         public override bool Equals(object obj) => obj is NetworkTick t && Equals(t);

@@ -21,8 +21,6 @@ namespace UnityEngine
                     c.destroyed = true;
         }
 
-        public static implicit operator bool(Object obj) => !(obj is null) && !obj.destroyed;
-
         // A destroyed object compares equal to null, as in the engine.
         public static bool operator ==(Object a, Object b)
         {
@@ -81,12 +79,7 @@ namespace UnityEngine
         public bool TryGetComponent<T>(out T component) where T : class => gameObject.TryGetComponent(out component);
     }
 
-    public class Behaviour : Component
-    {
-        public bool enabled = true;
-    }
-
-    public class MonoBehaviour : Behaviour
+    public class MonoBehaviour : Component
     {
     }
 
@@ -143,7 +136,6 @@ namespace UnityEngine
 
     public static class Debug
     {
-        public static void Log(object message) => Console.WriteLine(message);
     }
 
     public enum RuntimeInitializeLoadType
