@@ -16,20 +16,11 @@ namespace Unity.Collections
         Persistent
     }
 
-    public static class AllocatorManager
-    {
-        public struct AllocatorHandle
-        {
-            public Allocator ToAllocator;
-        }
-    }
-
     public struct NativeArray<T> : IDisposable, IEnumerable<T> where T : struct
     {
         private T[] items;
 
         public NativeArray(T[] array, Allocator allocator) { items = (T[])array.Clone(); }
-        public NativeArray(NativeArray<T> array, Allocator allocator) { items = (T[])array.items.Clone(); }
 
         public int Length => items.Length;
         public T this[int index] { get => items[index]; set => items[index] = value; }

@@ -51,7 +51,7 @@ namespace Unity.Entities
                 .Concat(typeof(T).GetCustomAttributes<WithAllRWAttribute>().SelectMany(a => a.Types)).ToList();
             var none = typeof(T).GetCustomAttributes<WithNoneAttribute>().SelectMany(a => a.Types).ToList();
             object boxed = job;
-            foreach (var entity in entityManager.AllEntities().Where(e => EntityQuery.Matches(entityManager, e, all, none)).ToArray())
+            foreach (var entity in EntityQuery.Matching(entityManager, all, none))
             {
                 var args = new object[parameters.Length];
                 for (int i = 0; i < args.Length; i++)

@@ -151,10 +151,8 @@ namespace Unity.Entities
         internal SystemState(SystemNode node) { this.node = node; }
 
         public JobHandle Dependency { get => default; set { } }
-        public World World => node.World;
         public WorldUnmanaged WorldUnmanaged => node.World.Unmanaged;
         public EntityManager EntityManager => node.World.EntityManager;
-        public AllocatorManager.AllocatorHandle WorldUpdateAllocator => new AllocatorManager.AllocatorHandle { ToAllocator = Allocator.Temp };
 
         public bool Enabled
         {
@@ -169,14 +167,7 @@ namespace Unity.Entities
     {
         internal SystemNode Node;
 
-        public World World => Node.World;
         public EntityManager EntityManager => Node.World.EntityManager;
-
-        public bool Enabled
-        {
-            get => Node.Enabled;
-            set => Node.Enabled = value;
-        }
 
         protected internal virtual void OnCreate() { }
         protected internal virtual void OnUpdate() { }
@@ -211,7 +202,7 @@ namespace Unity.Entities
     {
     }
 
-    public class World : IDisposable
+    public class World
     {
         private readonly List<SystemNode> nodes = new List<SystemNode>();
         internal static readonly Type[] RootGroups = { typeof(InitializationSystemGroup), typeof(SimulationSystemGroup), typeof(PresentationSystemGroup) };
@@ -343,8 +334,6 @@ namespace Unity.Entities
             foreach (var root in RootGroups)
                 nodes.FirstOrDefault(n => n.Type == root)?.Update();
         }
-
-        public void Dispose() { }
     }
 
     public static class SystemAPI
@@ -355,15 +344,12 @@ namespace Unity.Entities
 
         public static T GetSingleton<T>() where T : struct, IComponentData => SingletonQuery<T>().GetSingleton<T>();
         public static RefRW<T> GetSingletonRW<T>() where T : struct, IComponentData => SingletonQuery<T>().GetSingletonRW<T>();
-        public static void SetSingleton<T>(T value) where T : struct, IComponentData => SingletonQuery<T>().SetSingleton(value);
         public static bool TryGetSingleton<T>(out T value) where T : struct, IComponentData => SingletonQuery<T>().TryGetSingleton(out value);
 
         public static ComponentLookup<T> GetComponentLookup<T>(bool isReadOnly = false) where T : struct => new ComponentLookup<T>(EntityManager);
         public static BufferLookup<T> GetBufferLookup<T>(bool isReadOnly = false) where T : struct, IBufferElementData => new BufferLookup<T>(EntityManager);
 
         public static void SetComponentEnabled<T>(Entity entity, bool value) where T : struct => EntityManager.SetComponentEnabled<T>(entity, value);
-
-        public static EntityQueryBuilder QueryBuilder() => new EntityQueryBuilder(Allocator.Temp);
 
         public static QueryEnumerable<T1> Query<T1>() => new QueryEnumerable<T1>(EntityManager, new List<Type>());
         public static QueryEnumerable<T1, T2> Query<T1, T2>() => new QueryEnumerable<T1, T2>(EntityManager, new List<Type>());
@@ -384,31 +370,24 @@ namespace Unity.Entities
             return component == itemType ? value : Activator.CreateInstance(itemType, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { value }, null);
         }
 
-        public static Entity[] Entities(EntityManager entityManager, IEnumerable<Type> items, List<Type> all, List<Type> none) =>
-            entityManager.AllEntities().Where(e => EntityQuery.Matches(entityManager, e, items.Select(ComponentOf).Concat(all), none)).ToArray();
+        public static Entity[] Entities(EntityManager entityManager, IEnumerable<Type> items, List<Type> all) =>
+            EntityQuery.Matching(entityManager, items.Select(ComponentOf).Concat(all), Type.EmptyTypes);
     }
 
     public struct QueryEnumerable<T1>
     {
         private readonly EntityManager entityManager;
-        private readonly List<Type> all, none;
+        private readonly List<Type> all;
 
-        internal QueryEnumerable(EntityManager entityManager, List<Type> all, List<Type> none = null)
+        internal QueryEnumerable(EntityManager entityManager, List<Type> all)
         {
             this.entityManager = entityManager;
             this.all = all;
-            this.none = none ?? new List<Type>();
         }
 
         public QueryEnumerable<T1> WithAll<T>() { all.Add(typeof(T)); return this; }
 
-        private Entity[] Entities() => QueryItem.Entities(entityManager, new[] { typeof(T1) }, all, none);
-
-        public IEnumerator<T1> GetEnumerator()
-        {
-            foreach (var e in Entities())
-                yield return QueryItem.Get<T1>(entityManager, e);
-        }
+        private Entity[] Entities() => QueryItem.Entities(entityManager, new[] { typeof(T1) }, all);
 
         public IEnumerable<(T1, Entity)> WithEntityAccess()
         {
@@ -420,24 +399,17 @@ namespace Unity.Entities
     public struct QueryEnumerable<T1, T2>
     {
         private readonly EntityManager entityManager;
-        private readonly List<Type> all, none;
+        private readonly List<Type> all;
 
-        internal QueryEnumerable(EntityManager entityManager, List<Type> all, List<Type> none = null)
+        internal QueryEnumerable(EntityManager entityManager, List<Type> all)
         {
             this.entityManager = entityManager;
             this.all = all;
-            this.none = none ?? new List<Type>();
         }
 
         public QueryEnumerable<T1, T2> WithAll<T>() { all.Add(typeof(T)); return this; }
 
-        private Entity[] Entities() => QueryItem.Entities(entityManager, new[] { typeof(T1), typeof(T2) }, all, none);
-
-        public IEnumerator<(T1, T2)> GetEnumerator()
-        {
-            foreach (var e in Entities())
-                yield return (QueryItem.Get<T1>(entityManager, e), QueryItem.Get<T2>(entityManager, e));
-        }
+        private Entity[] Entities() => QueryItem.Entities(entityManager, new[] { typeof(T1), typeof(T2) }, all);
 
         public IEnumerable<(T1, T2, Entity)> WithEntityAccess()
         {

@@ -196,6 +196,14 @@ namespace Unity.Entities
             return entity.Index;
         }
 
+        // The entity's index, when it has the component.
+        internal int IndexWith(Entity entity, Type type)
+        {
+            if (!HasComponent(entity, type))
+                throw new ArgumentException($"{entity} has no {type.Name}");
+            return entity.Index;
+        }
+
         public Entity Instantiate(Entity prefab)
         {
             int from = Check(prefab);
@@ -225,21 +233,9 @@ namespace Unity.Entities
         public bool HasComponent(Entity entity, ComponentType type) => Exists(entity) && StoreOf(type.Type).Contains(entity.Index);
         public bool HasBuffer<T>(Entity entity) where T : struct, IBufferElementData => HasComponent(entity, typeof(T));
 
-        public T GetComponentData<T>(Entity entity) where T : struct, IComponentData
-        {
-            int index = Check(entity);
-            if (!Store<T>().Contains(index))
-                throw new ArgumentException($"{entity} has no {typeof(T).Name}");
-            return Store<T>().Values[index];
-        }
+        public T GetComponentData<T>(Entity entity) where T : struct, IComponentData => Store<T>().Values[IndexWith(entity, typeof(T))];
 
-        public void SetComponentData<T>(Entity entity, T value) where T : struct, IComponentData
-        {
-            int index = Check(entity);
-            if (!Store<T>().Contains(index))
-                throw new ArgumentException($"{entity} has no {typeof(T).Name}");
-            Store<T>().Values[index] = value;
-        }
+        public void SetComponentData<T>(Entity entity, T value) where T : struct, IComponentData => Store<T>().Values[IndexWith(entity, typeof(T))] = value;
 
         public DynamicBuffer<T> AddBuffer<T>(Entity entity) where T : struct, IBufferElementData
         {
@@ -247,13 +243,8 @@ namespace Unity.Entities
             return GetBuffer<T>(entity);
         }
 
-        public DynamicBuffer<T> GetBuffer<T>(Entity entity) where T : struct, IBufferElementData
-        {
-            int index = Check(entity);
-            if (!Buffers<T>().Contains(index))
-                throw new ArgumentException($"{entity} has no buffer of {typeof(T).Name}");
-            return new DynamicBuffer<T>(Buffers<T>().Values[index]);
-        }
+        public DynamicBuffer<T> GetBuffer<T>(Entity entity) where T : struct, IBufferElementData =>
+            new DynamicBuffer<T>(Buffers<T>().Values[IndexWith(entity, typeof(T))]);
 
         public bool IsComponentEnabled<T>(Entity entity) where T : struct => StoreOf(typeof(T)).IsPresent(Check(entity));
 
@@ -262,10 +253,9 @@ namespace Unity.Entities
         internal void SetComponentEnabled(Entity entity, Type type, bool value)
         {
             var store = StoreOf(type);
-            int index = Check(entity);
-            if (!store.Enableable || !store.Contains(index))
-                throw new ArgumentException($"{entity} has no enableable {type.Name}");
-            store.Enabled[index] = value;
+            if (!store.Enableable)
+                throw new ArgumentException($"{type.Name} is not enableable");
+            store.Enabled[IndexWith(entity, type)] = value;
         }
 
         public NativeArray<ComponentType> GetComponentTypes(Entity entity, Allocator allocator = Allocator.Temp)
@@ -278,7 +268,7 @@ namespace Unity.Entities
         internal object GetBoxed(Entity entity, Type type) => StoreOf(type).GetBoxed(Check(entity));
         internal void SetBoxed(Entity entity, Type type, object value) => StoreOf(type).SetBoxed(Check(entity), value);
 
-        public EntityQuery CreateEntityQuery(params ComponentType[] all) => new EntityQuery(this, all.Select(t => t.Type), Enumerable.Empty<Type>());
+        public EntityQuery CreateEntityQuery(params ComponentType[] all) => new EntityQuery(this, all.Select(t => t.Type));
         public EntityQuery CreateEntityQuery(EntityQueryBuilder builder) => builder.Build(this);
     }
 
@@ -332,13 +322,8 @@ namespace Unity.Entities
 
         public T this[Entity entity]
         {
-            get => entityManager.HasComponent<T>(entity) ? Store.Values[entity.Index] : throw new ArgumentException($"{entity} has no {typeof(T).Name}");
-            set
-            {
-                if (!entityManager.HasComponent<T>(entity))
-                    throw new ArgumentException($"{entity} has no {typeof(T).Name}");
-                Store.Values[entity.Index] = value;
-            }
+            get => Store.Values[entityManager.IndexWith(entity, typeof(T))];
+            set => Store.Values[entityManager.IndexWith(entity, typeof(T))] = value;
         }
 
         public bool HasComponent(Entity entity) => entityManager.HasComponent<T>(entity);
@@ -350,9 +335,7 @@ namespace Unity.Entities
             return has;
         }
 
-        public RefRW<T> GetRefRW(Entity entity) => HasComponent(entity)
-            ? new RefRW<T>(Store, entity.Index)
-            : throw new ArgumentException($"{entity} has no {typeof(T).Name}");
+        public RefRW<T> GetRefRW(Entity entity) => new RefRW<T>(Store, entityManager.IndexWith(entity, typeof(T)));
 
         public bool IsComponentEnabled(Entity entity) => entityManager.IsComponentEnabled<T>(entity);
         public void SetComponentEnabled(Entity entity, bool value) => entityManager.SetComponentEnabled<T>(entity, value);
@@ -378,36 +361,31 @@ namespace Unity.Entities
     public struct EntityQueryBuilder
     {
         private readonly List<Type> all;
-        private readonly List<Type> none;
 
-        public EntityQueryBuilder(Allocator allocator)
-        {
-            all = new List<Type>();
-            none = new List<Type>();
-        }
+        public EntityQueryBuilder(Allocator allocator) { all = new List<Type>(); }
 
         public EntityQueryBuilder WithAllRW<T>() { all.Add(typeof(T)); return this; }
 
-        public EntityQuery Build(EntityManager entityManager) => new EntityQuery(entityManager, all, none);
-        public EntityQuery Build(ref SystemState state) => Build(state.EntityManager);
-
-        // Builds for the system that is updating (SystemAPI.QueryBuilder()).
-        public EntityQuery Build() => Build(SystemState.Current.EntityManager);
+        internal EntityQuery Build(EntityManager entityManager) => new EntityQuery(entityManager, all);
     }
 
     public class EntityQuery : IDisposable
     {
         private readonly EntityManager entityManager;
-        private readonly Type[] all, none;
+        private readonly Type[] all;
 
-        internal EntityQuery(EntityManager entityManager, IEnumerable<Type> all, IEnumerable<Type> none)
+        internal EntityQuery(EntityManager entityManager, IEnumerable<Type> all)
         {
             this.entityManager = entityManager;
             this.all = all.ToArray();
-            this.none = none.ToArray();
         }
 
-        internal static bool Matches(EntityManager entityManager, Entity entity, IEnumerable<Type> all, IEnumerable<Type> none)
+        // The entities that have every type of all and none of none, enabled; prefabs only when
+        // all names Prefab.
+        internal static Entity[] Matching(EntityManager entityManager, IEnumerable<Type> all, IEnumerable<Type> none) =>
+            entityManager.AllEntities().Where(e => Matches(entityManager, e, all, none)).ToArray();
+
+        private static bool Matches(EntityManager entityManager, Entity entity, IEnumerable<Type> all, IEnumerable<Type> none)
         {
             if (!all.Contains(typeof(Prefab)) && entityManager.StoreOf(typeof(Prefab)).Contains(entity.Index))
                 return false;
@@ -420,25 +398,12 @@ namespace Unity.Entities
             return true;
         }
 
-        internal Entity[] Entities() => entityManager.AllEntities().Where(e => Matches(entityManager, e, all, none)).ToArray();
+        private Entity[] Entities() => Matching(entityManager, all, Type.EmptyTypes);
 
         public int CalculateEntityCount() => Entities().Length;
         public bool IsEmpty => Entities().Length == 0;
 
         public NativeArray<Entity> ToEntityArray(Allocator allocator) => new NativeArray<Entity>(Entities(), allocator);
-
-        public NativeArray<T> ToComponentDataArray<T>(Allocator allocator) where T : struct, IComponentData =>
-            new NativeArray<T>(Entities().Select(e => entityManager.GetComponentData<T>(e)).ToArray(), allocator);
-
-        public NativeArray<T> ToComponentDataArray<T>(AllocatorManager.AllocatorHandle allocator) where T : struct, IComponentData =>
-            ToComponentDataArray<T>(allocator.ToAllocator);
-
-        public void CopyFromComponentDataArray<T>(NativeArray<T> values) where T : struct, IComponentData
-        {
-            var entities = Entities();
-            for (int i = 0; i < entities.Length; i++)
-                entityManager.SetComponentData(entities[i], values[i]);
-        }
 
         public Entity GetSingletonEntity()
         {
@@ -461,10 +426,7 @@ namespace Unity.Entities
 
         public void Dispose() { }
     }
-}
 
-namespace Unity.Entities
-{
     // A reference from component data to a UnityEngine object.
     public struct UnityObjectRef<T> where T : UnityEngine.Object
     {
