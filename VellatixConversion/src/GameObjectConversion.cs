@@ -17,11 +17,11 @@ namespace VellatixConversion
     {
         private static readonly Assembly Game = typeof(GameObjectConversion).Assembly;
 
-        private readonly Type[] converterTypes = AppDomain.CurrentDomain.GetAssemblies()
+        private static readonly Type[] Types = AppDomain.CurrentDomain.GetAssemblies()
             .Where(a => a == Game || a.GetReferencedAssemblies().Any(r => r.FullName == Game.FullName))
-            .SelectMany(a => a.GetTypes())
-            .Where(t => !t.IsAbstract && (typeof(VellatixConverter).IsAssignableFrom(t) || typeof(VellatixPostConverter).IsAssignableFrom(t)))
-            .OrderBy(t => t.FullName).ToArray();
+            .SelectMany(a => a.GetTypes()).Where(t => !t.IsAbstract).OrderBy(t => t.FullName).ToArray();
+        private static readonly Type[] ConverterTypes = Types.Where(typeof(VellatixConverter).IsAssignableFrom).ToArray();
+        private static readonly Type[] PostConverterTypes = Types.Where(typeof(VellatixPostConverter).IsAssignableFrom).ToArray();
 
         internal readonly EntityManager entityManager;
         internal readonly BlobAssetStore blobAssetStore;
@@ -43,7 +43,7 @@ namespace VellatixConversion
             var result = gameObjects.Select(conversion.GetEntity).ToArray();
             foreach (var entity in result)
                 entityManager.AddBuffer<LinkedEntityGroup>(entity).Add(new LinkedEntityGroup { Value = entity });
-            foreach (var postConverter in conversion.converterTypes.Where(t => typeof(VellatixPostConverter).IsAssignableFrom(t)))
+            foreach (var postConverter in PostConverterTypes)
                 foreach (var gameObject in conversion.entities.Keys.ToArray())
                 {
                     var converter = (VellatixPostConverter)Activator.CreateInstance(postConverter);
@@ -60,7 +60,7 @@ namespace VellatixConversion
             entity = entityManager.CreateEntity();
             entities[gameObject] = entity;
             foreach (var component in gameObject.GetComponents())
-                foreach (var type in converterTypes.Where(t => typeof(VellatixConverter).IsAssignableFrom(t)))
+                foreach (var type in ConverterTypes)
                 {
                     var converter = (VellatixConverter)Activator.CreateInstance(type);
                     if (!converter.AuthoringType.IsInstanceOfType(component))

@@ -13,7 +13,7 @@ namespace Unity.Entities
         private sealed class Commands
         {
             public readonly List<Action<EntityManager, Func<Entity, Entity>>> List = new List<Action<EntityManager, Func<Entity, Entity>>>();
-            public int Placeholders;
+            public readonly Dictionary<Entity, Entity> Placed = new Dictionary<Entity, Entity>();
         }
 
         private readonly Commands commands;
@@ -24,8 +24,9 @@ namespace Unity.Entities
 
         public Entity Instantiate(Entity prefab)
         {
-            var placeholder = new Entity { Index = -(++commands.Placeholders) };
-            Record((em, map) => Placed[placeholder] = em.Instantiate(map(prefab)));
+            var placed = commands.Placed;
+            var placeholder = new Entity { Index = -(commands.List.Count + 1) };
+            Record((em, map) => placed[placeholder] = em.Instantiate(map(prefab)));
             return placeholder;
         }
 
@@ -42,24 +43,14 @@ namespace Unity.Entities
         public void AppendToBuffer<T>(Entity entity, T element) where T : struct, IBufferElementData =>
             Record((em, map) => em.GetBuffer<T>(map(entity)).Add(Remap(element, map)));
 
-        [ThreadStatic] private static Dictionary<Entity, Entity> Placed;
-
         public void Playback(EntityManager entityManager)
         {
-            var previous = Placed;
-            Placed = new Dictionary<Entity, Entity>();
-            try
-            {
-                var placed = Placed;
-                Func<Entity, Entity> map = e => e.Index < 0 ? placed[e] : e;
-                foreach (var command in commands.List)
-                    command(entityManager, map);
-                commands.List.Clear();
-            }
-            finally
-            {
-                Placed = previous;
-            }
+            var placed = commands.Placed;
+            Func<Entity, Entity> map = e => e.Index < 0 ? placed[e] : e;
+            foreach (var command in commands.List)
+                command(entityManager, map);
+            commands.List.Clear();
+            placed.Clear();
         }
 
         // Maps placeholder entities in the Entity fields of a value (and of its nested structs).
