@@ -37,8 +37,7 @@ namespace Unity.NetCode
         PredictedClient = 2,
         Client = InterpolatedClient | PredictedClient,
         Server = 4,
-        All = Client | Server,
-        AllClients = Client
+        All = Client | Server
     }
 
     [Flags]

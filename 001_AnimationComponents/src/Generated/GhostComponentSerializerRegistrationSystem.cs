@@ -61,7 +61,7 @@ namespace Animation.Components.Generated
                 HasDontSupportPrefabOverridesAttribute = 0
             };
             data.AddSerializationStrategy(ref typeStrategy);
-            // The Local types use GhostPrefabType.AllClients, so they are present only on
+            // The Local types use GhostPrefabType.Client, so they are present only on
             // client-side prefabs. The first two types use All and are present on server and
             // client prefabs alike.
             typeStrategy = new ComponentTypeSerializationStrategy()
@@ -71,7 +71,7 @@ namespace Animation.Components.Generated
                 Hash = 153983586607298010,
                 SelfIndex = -1,
                 SerializerIndex = -1,
-                PrefabType = GhostPrefabType.AllClients,
+                PrefabType = GhostPrefabType.Client,
                 SendTypeOptimization = GhostSendType.AllClients,
                 SendForChildEntities = 0,
                 IsDefaultSerializer = 1,
@@ -88,7 +88,7 @@ namespace Animation.Components.Generated
                 Hash = 12874524162375643580,
                 SelfIndex = -1,
                 SerializerIndex = -1,
-                PrefabType = GhostPrefabType.AllClients,
+                PrefabType = GhostPrefabType.Client,
                 SendTypeOptimization = GhostSendType.AllClients,
                 SendForChildEntities = 0,
                 IsDefaultSerializer = 1,
@@ -132,7 +132,7 @@ namespace Animation.Components.Generated
                 // without another reflection lookup.
                 if (Pointer == (IntPtr)0)
                 {
-                    Pointer = (IntPtr)BurstCompiler.GetILPPMethodFunctionPointer2(DeferredCompilation, typeof(GhostComponentSerializerRegistrationSystem).GetMethod("i", global::System.Reflection.BindingFlags.Public | global::System.Reflection.BindingFlags.Instance | global::System.Reflection.BindingFlags.NonPublic | global::System.Reflection.BindingFlags.Static, null, new global::System.Type[] { typeof(IntPtr), typeof(IntPtr) }, null).MethodHandle, typeof(GhostComponentSerializerRegistrationSystem.UpdateFunctionDelegate).TypeHandle);
+                    Pointer = (IntPtr)BurstCompiler.GetILPPMethodFunctionPointer2(DeferredCompilation, typeof(GhostComponentSerializerRegistrationSystem).GetMethod("__codegen__OnUpdate", global::System.Reflection.BindingFlags.Public | global::System.Reflection.BindingFlags.Instance | global::System.Reflection.BindingFlags.NonPublic | global::System.Reflection.BindingFlags.Static, null, new global::System.Type[] { typeof(IntPtr), typeof(IntPtr) }, null).MethodHandle, typeof(GhostComponentSerializerRegistrationSystem.UpdateFunctionDelegate).TypeHandle);
                 }
                 ptr = Pointer;
             }
