@@ -189,9 +189,11 @@ public class ContainedMiniSimTests
         int counter = Em.GetComponentData<ContainedMiniSimElementVisualCD>(f).animationCounter;
         Update(2);
         Assert.False(Em.GetComponentData<AquariumFishMovementCD>(f).isMoving);
+        var random = Em.GetComponentData<RandomCD>(f).Value.state;
         Update();
         Assert.True(Em.GetComponentData<AquariumFishMovementCD>(f).isMoving);
         Assert.Equal(counter + 1, Em.GetComponentData<ContainedMiniSimElementVisualCD>(f).animationCounter);
+        Assert.NotEqual(random, Em.GetComponentData<RandomCD>(f).Value.state);
     }
 
     [Fact]

@@ -75,7 +75,7 @@ namespace ContainedMiniSim
                                 ref aquariumFishMovementCD,
                                 ref containedMiniSimElementVisualCD,
                                 in containedMiniSimDimensionsCD,
-                                randomCD);
+                                ref randomCD);
                         }
                     }
                     else
@@ -111,7 +111,7 @@ namespace ContainedMiniSim
                             ref aquariumFishMovementCD,
                             ref containedMiniSimElementVisualCD,
                             in containedMiniSimDimensionsCD,
-                            randomCD);
+                            ref randomCD);
                     }
                 }
             }
@@ -126,7 +126,7 @@ namespace ContainedMiniSim
                 ref ContainedMiniSimElementVisualCD
                     containedMiniSimElementVisualCD,
                 in ContainedMiniSimDimensionsCD containedMiniSimDimensionsCD,
-                RandomCD randomCD)
+                ref RandomCD randomCD)
             {
                 // Start swimming to a new point.
                 aquariumFishMovementCD.targetPosition =
