@@ -33,7 +33,7 @@ namespace FixedTickInterpolation
 
             // Zeroing the step count here makes the record system count only steps from this
             // physics update onward.
-            SystemAPI.SetSingleton(new LastRecordedPhysicsStepCD() {lastRecordedTick = 0, physicsTicks = 0});
+            SystemAPI.SetSingleton(new LastRecordedPhysicsStepCD() {physicsTicks = 0});
         }
     }
 }
