@@ -1,43 +1,41 @@
-using Vellatix.UnityExtensions;
-using Unity.Burst;
-using Unity.Collections;
 using Unity.Entities;
-using Unity.NetCode;
-using Unity.Transforms;
-using UnityEngine;
-using UnityEngine.Scripting;
-using PlayerState;
-using Vellatix.ECS.Extensions;
+using UnityEngine.Events;
 
 namespace Interaction
 {
-    /// <summary>
-    /// OrderFirst keeps setup ahead of every other system in InteractionSystemGroup.
-    /// </summary>
-    [UpdateInGroup(typeof(InteractionSystemGroup), OrderFirst = true)]
-    [WorldSystemFilter(WorldSystemFilterFlags.ServerSimulation | WorldSystemFilterFlags.ClientSimulation)]
-    public class SetupInteractionSystemGroup : ComponentSystemGroup {
-        /// <summary>
-        /// Preserve keeps code stripping from removing this constructor, which Entities calls by
-        /// reflection.
-        /// </summary>
-        [Preserve]
-        public SetupInteractionSystemGroup() {}
-    }
-    
-    /// <summary>
-    /// OrderLast runs execution after all setup and other interaction systems.
-    /// </summary>
-    [UpdateInGroup(typeof(InteractionSystemGroup), OrderLast = true)]
-    [WorldSystemFilter(WorldSystemFilterFlags.ServerSimulation | WorldSystemFilterFlags.ClientSimulation)]
-    public class PerformInteractionSystemGroup : ComponentSystemGroup {
-        [Preserve]
-        public PerformInteractionSystemGroup() {}
-    }
-
     [UpdateInGroup(typeof(LocalPresentationCueSystemGroup))]
-    [WorldSystemFilter(WorldSystemFilterFlags.ClientSimulation)]
-    public partial struct InteractableVisualUpdateSystem : ISystem
+    [WorldSystemFilter(WorldSystemFilterFlags.Presentation)]
+    public partial struct LocalInteractionSystem : ISystem
     {
+        public void OnUpdate(ref SystemState state)
+        {
+            foreach (var (cd, entity) in SystemAPI.Query<InteractableObjectReferenceCD>()
+                             .WithAll<LocalExitInteractionTriggerCD>().WithEntityAccess())
+            {
+                // Cleared before the null check so the trigger fires once and stays off even when
+                // the linked object is gone.
+                SystemAPI.SetComponentEnabled<LocalExitInteractionTriggerCD>(entity, false);
+                var interactable = cd.Value.Value;
+                // Skips entities whose linked scene object no longer exists.
+                if (interactable == null) continue;
+                foreach (var onUnuseAction in interactable.onTriggerExitActions)
+                {
+                    onUnuseAction.Invoke();
+                }
+            }
+
+            // Exit handlers of the frame always run before use handlers.
+            foreach (var (cd, entity) in SystemAPI.Query<InteractableObjectReferenceCD>()
+                         .WithAll<LocalUseInteractionTriggerCD>().WithEntityAccess())
+            {
+                SystemAPI.SetComponentEnabled<LocalUseInteractionTriggerCD>(entity, false);
+                var interactable = cd.Value.Value;
+                if (interactable == null) continue;
+                foreach (var onUseAction in interactable.onUseActions)
+                {
+                    onUseAction.Invoke();
+                }
+            }
+        }
     }
 }
