@@ -208,8 +208,8 @@ public static class Program
         em.AddComponentData(pet, new GhostInstance { ghostId = 2, spawnTick = new NetworkTick(1) });
         em.AddComponentData(pet, new OwnerReferenceCD { owner = king });
         var talents = em.AddBuffer<PetTalentBuffer>(pet);
-        talents.Add(new PetTalentBuffer { petTalentID = (PetTalent)1, points = 3 });
-        talents.Add(new PetTalentBuffer { petTalentID = (PetTalent)2, points = 5 });
+        talents.Add(new PetTalentBuffer { petTalentID = PetTalent.RangeAttackSpeed, points = 3 });
+        talents.Add(new PetTalentBuffer { petTalentID = PetTalent.CritChance, points = 5 });
         Print("server", server, king, pet);
 
         var replication = new GhostReplication(server, client);

@@ -3,7 +3,7 @@ using UnityEngine;
 namespace ContainedMiniSim.Authoring
 {
     /// <summary>
-    /// A container that simulates up to maxNumberOfSimulatedElements copies of its element inside
+    /// A container that simulates maxNumberOfSimulatedElements copies of its element inside
     /// the box given as (min, max) per axis.
     /// </summary>
     public class ContainedMiniSimAuthoring : MonoBehaviour

@@ -22,9 +22,7 @@ namespace ContainedMiniSim
         [BurstCompile]
         public void OnUpdate(ref SystemState state)
         {
-            EntityCommandBuffer ecb;
-            var singleton = SystemAPI.GetSingleton<BeginSimulationEntityCommandBufferSystem.Singleton>();
-            ecb = singleton.CreateCommandBuffer(state.WorldUnmanaged);
+            var ecb = SystemAPI.GetSingleton<BeginSimulationEntityCommandBufferSystem.Singleton>().CreateCommandBuffer(state.WorldUnmanaged);
 
             // Schedule the TerrariumCritter initialization job
             var terrariumCritterInitializeJob = new TerrariumCritterInitializeJob

@@ -39,7 +39,7 @@ namespace FixedTickInterpolation
 
             // On the first recorded tick there is no previous tick, so one step is counted;
             // afterwards the gap is added, e.g. last 100, now 103 adds 3.
-            var ticksPassed = _lastRecordedTick.IsValid ? (int) currentTick.TicksSince(_lastRecordedTick) : 1;
+            var ticksPassed = _lastRecordedTick.IsValid ? currentTick.TicksSince(_lastRecordedTick) : 1;
             lastRecordedPhysicsStep.ValueRW.physicsTicks += ticksPassed;
             _lastRecordedTick = currentTick;
         }

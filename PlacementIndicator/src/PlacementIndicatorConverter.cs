@@ -15,10 +15,9 @@ namespace PlacementIndicator
 			// below stores the same reference.
 			var joystickAxesToSpeedBlob = BlobCurve.Create(authoring.axisToSpeed, Allocator.Persistent);
 			
-			var blobStore = BlobAssetStore;
 			// TryAdd registers the blob with the shared store, so identical curves can be shared
 			// across converted entities.
-			blobStore.TryAdd(ref joystickAxesToSpeedBlob);
+			BlobAssetStore.TryAdd(ref joystickAxesToSpeedBlob);
 
 			AddComponentData(new PlacementIndicatorCD{
 				joystickAxisToSpeed = joystickAxesToSpeedBlob
