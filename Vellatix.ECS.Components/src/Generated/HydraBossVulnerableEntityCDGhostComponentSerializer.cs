@@ -142,11 +142,11 @@ namespace Vellatix.ECS.Components.Generated
 		// interpolation factors are ignored.
 		if (snapshotBefore.entity != 0)
 		{
-			Entity nt_readEntity;
+			Entity ghostEntity;
 			// The lookup key includes the spawn tick, so a ghost id that has been reused for a
 			// newer ghost does not resolve to the wrong local entity.
-			if (deserializerState.GhostMap.TryGetValue(new SpawnedGhost{ghostId = snapshotBefore.entity, spawnTick=new NetworkTick{SerializedData=snapshotBefore.entitySpawnTick}}, out nt_readEntity))
-			component.entity = nt_readEntity;
+			if (deserializerState.GhostMap.TryGetValue(new SpawnedGhost{ghostId = snapshotBefore.entity, spawnTick=new NetworkTick{SerializedData=snapshotBefore.entitySpawnTick}}, out ghostEntity))
+			component.entity = ghostEntity;
 		}
 	
         }
@@ -195,8 +195,8 @@ namespace Vellatix.ECS.Components.Generated
 		const uint fieldMask = 1u;
 		// This bit was stored by CalculateChangeMaskGenerated for the same snapshot and baseline
 		// pair.
-		uint chunkMask = GhostComponentSerializer.CopyFromChangeMask(changeMaskData, startOffset + 0, 1);//Compute the chunk field mask
-		if ((chunkMask & fieldMask) != 0u)
+		uint changeMask = GhostComponentSerializer.CopyFromChangeMask(changeMaskData, startOffset + 0, 1);
+		if ((changeMask & fieldMask) != 0u)
 		{
 		// The write order of id then tick must match the read order in DeserializeGenerated, or
 		// every later field in the stream is misread.
@@ -236,8 +236,8 @@ namespace Vellatix.ECS.Components.Generated
             )
         {
 		const uint fieldMask = 1u;
-		uint chunkMask = GhostComponentSerializer.CopyFromChangeMask(changeMaskData, startOffset + 0, 1);//Compute the chunk field mask
-		if ((chunkMask & fieldMask) != 0u)
+		uint changeMask = GhostComponentSerializer.CopyFromChangeMask(changeMaskData, startOffset + 0, 1);
+		if ((changeMask & fieldMask) != 0u)
 		{
 		// Read in the same order the writer used: id first, then spawn tick.
 		snapshot.entity = reader.ReadPackedIntDelta(baseline.entity, compressionModel);

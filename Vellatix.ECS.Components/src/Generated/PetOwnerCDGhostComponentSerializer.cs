@@ -139,9 +139,9 @@ namespace Vellatix.ECS.Components.Generated
             // id-0 default.
             if (serializerState.GhostFromEntity.HasComponent(component.PetEntity))
             {
-                var ghostPrefab = serializerState.GhostFromEntity[component.PetEntity];
-                snapshot.PetEntity = ghostPrefab.ghostId;
-                snapshot.PetEntitySpawnTick = ghostPrefab.spawnTick.SerializedData;
+                var ghostInstance = serializerState.GhostFromEntity[component.PetEntity];
+                snapshot.PetEntity = ghostInstance.ghostId;
+                snapshot.PetEntitySpawnTick = ghostInstance.spawnTick.SerializedData;
             }
         }
         void IGhostSerializer.CopyFromSnapshot(in GhostDeserializerState serializerState, IntPtr component, float snapshotInterpolationFactor, float snapshotInterpolationFactorRaw, IntPtr snapshotBefore, IntPtr snapshotAfter)
