@@ -53,7 +53,7 @@ namespace Vellatix.ECS.Components.Generated
             // Extrapolation on the predictor can yield an int that is not a defined enum member.
             // This value exists only to shrink the delta, and the real value is always what gets
             // written.
-            snapshot.state = (int)predictor.PredictInt((int)snapshot.state, (int)baseline1.state, (int)baseline2.state);
+            snapshot.state = predictor.PredictInt(snapshot.state, baseline1.state, baseline2.state);
         }
 
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]

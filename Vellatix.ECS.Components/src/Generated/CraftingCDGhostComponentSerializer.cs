@@ -44,13 +44,13 @@ namespace Vellatix.ECS.Components.Generated
         void CopyToSnapshotGenerated(in GhostSerializerState serializerState, ref Snapshot snapshot, in CraftingCD component)
         {
             snapshot.currentlyCraftingIndex = (component.currentlyCraftingIndex);
-            snapshot.timeLeftToCraft = (int)math.round((component.timeLeftToCraft) * (float)(1.0f));
+            snapshot.timeLeftToCraft = (int)math.round((component.timeLeftToCraft) * 1.0f);
         }
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         void CopyFromSnapshotGenerated(in GhostDeserializerState deserializerState, ref CraftingCD component, float snapshotInterpolationFactor, float snapshotInterpolationFactorRaw, in Snapshot snapshotBefore, in Snapshot snapshotAfter)
         {
             (component.currentlyCraftingIndex) = snapshotBefore.currentlyCraftingIndex;
-            (component.timeLeftToCraft) = snapshotBefore.timeLeftToCraft * (float)(1f);
+            (component.timeLeftToCraft) = snapshotBefore.timeLeftToCraft * 1f;
         }
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         void RestoreFromBackupGenerated(ref CraftingCD component, in CraftingCD backup)
@@ -123,7 +123,7 @@ namespace Vellatix.ECS.Components.Generated
                 SendMask = GhostSendType.AllClients,
                 SendToOwner = SendToOwnerType.All,
                 VariantHash = 8953330621608848126,
-                SerializationStrategyIndex = (int)(-1),
+                SerializationStrategyIndex = -1,
                 SerializesEnabledBit = 0,
             };
             if (s_State.ComponentType.IsZeroSized)

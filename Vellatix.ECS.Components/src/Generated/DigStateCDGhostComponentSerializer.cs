@@ -46,18 +46,12 @@ namespace Vellatix.ECS.Components.Generated
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         void CopyToSnapshotGenerated(in GhostSerializerState serializerState, ref Snapshot snapshot, in PlayerState.DigStateCD component)
         {
-            snapshot.positionToPlaceAt_x = (float)(component.positionToPlaceAt.x);
-            snapshot.positionToPlaceAt_y = (float)(component.positionToPlaceAt.y);
-            snapshot.positionToPlaceAt_z = (float)(component.positionToPlaceAt.z);
-            ref var ghostSerializerStateCarrier1 = ref snapshot;
-            // startTick and stopTick share this temporary; each is read into it right before its
-            // SerializedData is copied out, so the reuse does not mix them.
-            NetworkTick tickCarrier1 = component.placeDuration.startTick;
-            ghostSerializerStateCarrier1.placeDuration_startTick = tickCarrier1.SerializedData;
-            snapshot.placeDuration_targetTicks = (uint)(component.placeDuration.targetTicks);
-            ref var ghostSerializerStateCarrier2 = ref snapshot;
-            tickCarrier1 = component.placeDuration.stopTick;
-            ghostSerializerStateCarrier2.placeDuration_stopTick = tickCarrier1.SerializedData;
+            snapshot.positionToPlaceAt_x = component.positionToPlaceAt.x;
+            snapshot.positionToPlaceAt_y = component.positionToPlaceAt.y;
+            snapshot.positionToPlaceAt_z = component.positionToPlaceAt.z;
+            snapshot.placeDuration_startTick = component.placeDuration.startTick.SerializedData;
+            snapshot.placeDuration_targetTicks = component.placeDuration.targetTicks;
+            snapshot.placeDuration_stopTick = component.placeDuration.stopTick.SerializedData;
         }
 
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
@@ -73,7 +67,7 @@ namespace Vellatix.ECS.Components.Generated
                 SerializedData = snapshotBefore.placeDuration_startTick
             };
             // targetTicks is carried as uint, the type the timer holds it in.
-            component.placeDuration.targetTicks = (uint)(snapshotBefore.placeDuration_targetTicks);
+            component.placeDuration.targetTicks = snapshotBefore.placeDuration_targetTicks;
             component.placeDuration.stopTick = new NetworkTick(){
                 SerializedData = snapshotBefore.placeDuration_stopTick
             };
@@ -107,7 +101,7 @@ namespace Vellatix.ECS.Components.Generated
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         void CalculateChangeMaskGenerated(in Snapshot snapshot, in Snapshot baseline, [NoAlias] IntPtr changeMaskData, int startOffset)
         {
-            uint changeMask = (uint) 0;
+            uint changeMask = 0;
             // Any axis that differs sets the shared bit 0, so a move along x alone still sends all
             // three axes. Float comparison is exact, so even a tiny drift counts as a change, and
             // a NaN never compares equal and keeps the bit set.
@@ -148,7 +142,7 @@ namespace Vellatix.ECS.Components.Generated
         {
             // Same bits as CalculateChangeMaskGenerated, but the mask is built and the fields
             // written in one pass; the mask is stored only at the end, once every bit is known.
-            uint changeMask = (uint) 0;
+            uint changeMask = 0;
             changeMask |= snapshot.positionToPlaceAt_x != baseline.positionToPlaceAt_x ? (1u<<0) : 0;
             changeMask |= snapshot.positionToPlaceAt_y != baseline.positionToPlaceAt_y ? (1u<<0) : 0;
             changeMask |= snapshot.positionToPlaceAt_z != baseline.positionToPlaceAt_z ? (1u<<0) : 0;

@@ -52,9 +52,9 @@ namespace Vellatix.ECS.Components.Generated
 		{
 			// EntityDestroyedCD
 			// uint
-			snapshot.destroyTimer_startTick = (uint)component.destroyTimer.startTick.SerializedData; // destroyTimer
-			snapshot.destroyTimer_targetTicks = (uint)component.destroyTimer.targetTicks; // destroyTimer
-			snapshot.destroyTimer_stopTick = (uint)component.destroyTimer.stopTick.SerializedData; // destroyTimer
+			snapshot.destroyTimer_startTick = component.destroyTimer.startTick.SerializedData; // destroyTimer
+			snapshot.destroyTimer_targetTicks = component.destroyTimer.targetTicks; // destroyTimer
+			snapshot.destroyTimer_stopTick = component.destroyTimer.stopTick.SerializedData; // destroyTimer
 		}
 
 		/// <summary>
@@ -74,7 +74,7 @@ namespace Vellatix.ECS.Components.Generated
 			// EntityDestroyedCD
 			// uint
 			component.destroyTimer.startTick = new NetworkTick { SerializedData = snapshotBefore.destroyTimer_startTick }; // destroyTimer
-			component.destroyTimer.targetTicks = (uint)snapshotBefore.destroyTimer_targetTicks; // destroyTimer
+			component.destroyTimer.targetTicks = snapshotBefore.destroyTimer_targetTicks; // destroyTimer
 			component.destroyTimer.stopTick = new NetworkTick { SerializedData = snapshotBefore.destroyTimer_stopTick }; // destroyTimer
 		}
 

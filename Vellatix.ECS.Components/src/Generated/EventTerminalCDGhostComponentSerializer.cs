@@ -54,8 +54,8 @@ public partial struct EventTerminalCDGhostComponentSerializer : IGhostSerializer
         // Stored as 0 or 1; any other value would still read back as true, since the reader only
         // tests for non-zero.
         snapshot.terminalIsActive = (uint) (component.terminalIsActive ? 1 : 0);
-        snapshot.timerSpeed = (float) component.timerSpeed;
-        snapshot.timer = (float) component.timer;
+        snapshot.timerSpeed = component.timerSpeed;
+        snapshot.timer = component.timer;
         snapshot.anyPlayerIsInsideZone = (uint) (component.anyPlayerIsInsideZone ? 1 : 0);
     }
     [MethodImpl(MethodImplOptions.AggressiveInlining)]

@@ -84,14 +84,14 @@ namespace Vellatix.ECS.Components.Generated
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         private void CopyToSnapshotGenerated(in GhostSerializerState serializerState, ref Snapshot snapshot, in FlattenStateCD component)
         {
-            snapshot.positionToPlaceAt_x = (float)component.positionToPlaceAt.x;
-            snapshot.positionToPlaceAt_y = (float)component.positionToPlaceAt.y;
-            snapshot.positionToPlaceAt_z = (float)component.positionToPlaceAt.z;
+            snapshot.positionToPlaceAt_x = component.positionToPlaceAt.x;
+            snapshot.positionToPlaceAt_y = component.positionToPlaceAt.y;
+            snapshot.positionToPlaceAt_z = component.positionToPlaceAt.z;
             // Raw tick data is stored rather than a tick number so CopyFromSnapshotGenerated can
             // rebuild the same NetworkTick.
-            snapshot.placeDuration_startTick = (uint)component.placeDuration.startTick.SerializedData;
-            snapshot.placeDuration_targetTicks = (uint)component.placeDuration.targetTicks;
-            snapshot.placeDuration_stopTick = (uint)component.placeDuration.stopTick.SerializedData;
+            snapshot.placeDuration_startTick = component.placeDuration.startTick.SerializedData;
+            snapshot.placeDuration_targetTicks = component.placeDuration.targetTicks;
+            snapshot.placeDuration_stopTick = component.placeDuration.stopTick.SerializedData;
         }
 
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
@@ -107,9 +107,9 @@ namespace Vellatix.ECS.Components.Generated
             component.positionToPlaceAt = new float3(snapshotBefore.positionToPlaceAt_x, snapshotBefore.positionToPlaceAt_y, snapshotBefore.positionToPlaceAt_z);
             // Ticks travel as their raw SerializedData so a tick keeps its exact encoding on both
             // sides.
-            component.placeDuration.startTick = new NetworkTick { SerializedData = (uint)snapshotBefore.placeDuration_startTick };
-            component.placeDuration.targetTicks = (uint)snapshotBefore.placeDuration_targetTicks;
-            component.placeDuration.stopTick = new NetworkTick { SerializedData = (uint)snapshotBefore.placeDuration_stopTick };
+            component.placeDuration.startTick = new NetworkTick { SerializedData = snapshotBefore.placeDuration_startTick };
+            component.placeDuration.targetTicks = snapshotBefore.placeDuration_targetTicks;
+            component.placeDuration.stopTick = new NetworkTick { SerializedData = snapshotBefore.placeDuration_stopTick };
         }
 
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
@@ -150,17 +150,17 @@ namespace Vellatix.ECS.Components.Generated
             // Must test the same bits in the same order as DeserializeGenerated, or the reader
             // consumes the wrong fields and every later value in the stream is misread.
             if ((changeMask & (1 << 0)) != 0)
-                writer.WritePackedFloatDelta((float)snapshot.positionToPlaceAt_x, (float)baseline.positionToPlaceAt_x, compressionModel);
+                writer.WritePackedFloatDelta(snapshot.positionToPlaceAt_x, baseline.positionToPlaceAt_x, compressionModel);
             if ((changeMask & (1 << 0)) != 0)
-                writer.WritePackedFloatDelta((float)snapshot.positionToPlaceAt_y, (float)baseline.positionToPlaceAt_y, compressionModel);
+                writer.WritePackedFloatDelta(snapshot.positionToPlaceAt_y, baseline.positionToPlaceAt_y, compressionModel);
             if ((changeMask & (1 << 0)) != 0)
-                writer.WritePackedFloatDelta((float)snapshot.positionToPlaceAt_z, (float)baseline.positionToPlaceAt_z, compressionModel);
+                writer.WritePackedFloatDelta(snapshot.positionToPlaceAt_z, baseline.positionToPlaceAt_z, compressionModel);
             if ((changeMask & (1 << 1)) != 0)
-                writer.WritePackedUIntDelta((uint)snapshot.placeDuration_startTick, (uint)baseline.placeDuration_startTick, compressionModel);
+                writer.WritePackedUIntDelta(snapshot.placeDuration_startTick, baseline.placeDuration_startTick, compressionModel);
             if ((changeMask & (1 << 2)) != 0)
-                writer.WritePackedUIntDelta((uint)snapshot.placeDuration_targetTicks, (uint)baseline.placeDuration_targetTicks, compressionModel);
+                writer.WritePackedUIntDelta(snapshot.placeDuration_targetTicks, baseline.placeDuration_targetTicks, compressionModel);
             if ((changeMask & (1 << 3)) != 0)
-                writer.WritePackedUIntDelta((uint)snapshot.placeDuration_stopTick, (uint)baseline.placeDuration_stopTick, compressionModel);
+                writer.WritePackedUIntDelta(snapshot.placeDuration_stopTick, baseline.placeDuration_stopTick, compressionModel);
         }
 
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
@@ -171,20 +171,20 @@ namespace Vellatix.ECS.Components.Generated
             // a precomputed mask.
             uint changeMask = (uint)((snapshot.positionToPlaceAt_x != baseline.positionToPlaceAt_x) ? 1 : 0) | (uint)((snapshot.positionToPlaceAt_y != baseline.positionToPlaceAt_y) ? 1 : 0) | (uint)((snapshot.positionToPlaceAt_z != baseline.positionToPlaceAt_z) ? 1 : 0);
             if ((changeMask & (1 << 0)) != 0)
-                writer.WritePackedFloatDelta((float)snapshot.positionToPlaceAt_x, (float)baseline.positionToPlaceAt_x, compressionModel);
+                writer.WritePackedFloatDelta(snapshot.positionToPlaceAt_x, baseline.positionToPlaceAt_x, compressionModel);
             if ((changeMask & (1 << 0)) != 0)
-                writer.WritePackedFloatDelta((float)snapshot.positionToPlaceAt_y, (float)baseline.positionToPlaceAt_y, compressionModel);
+                writer.WritePackedFloatDelta(snapshot.positionToPlaceAt_y, baseline.positionToPlaceAt_y, compressionModel);
             if ((changeMask & (1 << 0)) != 0)
-                writer.WritePackedFloatDelta((float)snapshot.positionToPlaceAt_z, (float)baseline.positionToPlaceAt_z, compressionModel);
+                writer.WritePackedFloatDelta(snapshot.positionToPlaceAt_z, baseline.positionToPlaceAt_z, compressionModel);
             changeMask |= (snapshot.placeDuration_startTick != baseline.placeDuration_startTick) ? (1u << 1) : 0;
             if ((changeMask & (1 << 1)) != 0)
-                writer.WritePackedUIntDelta((uint)snapshot.placeDuration_startTick, (uint)baseline.placeDuration_startTick, compressionModel);
+                writer.WritePackedUIntDelta(snapshot.placeDuration_startTick, baseline.placeDuration_startTick, compressionModel);
             changeMask |= (snapshot.placeDuration_targetTicks != baseline.placeDuration_targetTicks) ? (1u << 2) : 0;
             if ((changeMask & (1 << 2)) != 0)
-                writer.WritePackedUIntDelta((uint)snapshot.placeDuration_targetTicks, (uint)baseline.placeDuration_targetTicks, compressionModel);
+                writer.WritePackedUIntDelta(snapshot.placeDuration_targetTicks, baseline.placeDuration_targetTicks, compressionModel);
             changeMask |= (snapshot.placeDuration_stopTick != baseline.placeDuration_stopTick) ? (1u << 3) : 0;
             if ((changeMask & (1 << 3)) != 0)
-                writer.WritePackedUIntDelta((uint)snapshot.placeDuration_stopTick, (uint)baseline.placeDuration_stopTick, compressionModel);
+                writer.WritePackedUIntDelta(snapshot.placeDuration_stopTick, baseline.placeDuration_stopTick, compressionModel);
             // The mask is stored only after all fields are written, so it reflects every bit set
             // above; the reader relies on it to know which deltas follow.
             GhostComponentSerializer.CopyToChangeMask(changeMaskData, changeMask, startOffset, ChangeMaskBits);

@@ -57,7 +57,7 @@ namespace Vellatix.ECS.Components.Generated
         {
             // Takes the earlier snapshot only; a discrete state number is never blended between
             // snapshots, so it steps when the client moves to the next snapshot pair.
-            component.internalState = (int)snapshotBefore.internalState;
+            component.internalState = snapshotBefore.internalState;
         }
 
         [MethodImpl(MethodImplOptions.AggressiveInlining)]

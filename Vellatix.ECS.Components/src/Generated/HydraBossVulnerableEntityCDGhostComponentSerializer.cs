@@ -201,7 +201,7 @@ namespace Vellatix.ECS.Components.Generated
 		// The write order of id then tick must match the read order in DeserializeGenerated, or
 		// every later field in the stream is misread.
 		writer.WritePackedIntDelta(snapshot.entity, baseline.entity, compressionModel);
-		writer.WritePackedUIntDelta((uint)snapshot.entitySpawnTick, (uint)baseline.entitySpawnTick, compressionModel);
+		writer.WritePackedUIntDelta(snapshot.entitySpawnTick, baseline.entitySpawnTick, compressionModel);
 		}
         }
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
@@ -218,7 +218,7 @@ namespace Vellatix.ECS.Components.Generated
 		if ((changeMask & fieldMask) != 0)
 		{
 		writer.WritePackedIntDelta(snapshot.entity, baseline.entity, compressionModel);
-		writer.WritePackedUIntDelta((uint)snapshot.entitySpawnTick, (uint)baseline.entitySpawnTick, compressionModel);
+		writer.WritePackedUIntDelta(snapshot.entitySpawnTick, baseline.entitySpawnTick, compressionModel);
 		}
 	// The mask is stored after the data is written so the receiver gets the same bit that decided
 	// whether the fields were sent.
@@ -241,14 +241,14 @@ namespace Vellatix.ECS.Components.Generated
 		{
 		// Read in the same order the writer used: id first, then spawn tick.
 		snapshot.entity = reader.ReadPackedIntDelta(baseline.entity, compressionModel);
-		snapshot.entitySpawnTick = reader.ReadPackedUIntDelta((uint)baseline.entitySpawnTick, compressionModel);
+		snapshot.entitySpawnTick = reader.ReadPackedUIntDelta(baseline.entitySpawnTick, compressionModel);
 		}
 		else
 		{
 		// When the bit is clear nothing was sent, so the snapshot is rebuilt from the baseline to
 		// keep it complete.
 		snapshot.entity = baseline.entity;
-		snapshot.entitySpawnTick = (uint)baseline.entitySpawnTick;
+		snapshot.entitySpawnTick = baseline.entitySpawnTick;
 		}
         }
         internal static GhostComponentSerializer.State GetState(ref SystemState state)

@@ -77,13 +77,11 @@ namespace Vellatix.ECS.Components.Generated
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
         private void CalculateChangeMaskGenerated(in Snapshot snapshot, in Snapshot baseline, [NoAlias] IntPtr changeMaskData, int startOffset)
         {
-            bool changed = false;
             // The only field maps to bit 0, which is set only when the value differs from the
             // baseline. An identical snapshot leaves the bit at 0.
-            var changeMask = (snapshot.Value != baseline.Value) ? 1 : 0;
-            changed = changed || (changeMask != 0);
+            uint changeMask = (snapshot.Value != baseline.Value) ? 1u : 0u;
             
-            GhostComponentSerializer.CopyToChangeMask(changeMaskData, changed ? 1u : 0u, startOffset + 0, 1);
+            GhostComponentSerializer.CopyToChangeMask(changeMaskData, changeMask, startOffset + 0, 1);
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
@@ -99,15 +97,13 @@ namespace Vellatix.ECS.Components.Generated
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
         private void SerializeCombinedGenerated(in Snapshot snapshot, in Snapshot baseline, [NoAlias] IntPtr changeMaskData, int startOffset, ref DataStreamWriter writer, in StreamCompressionModel compressionModel)
         {
-            bool changed = false;
-            var changeMask = (snapshot.Value != baseline.Value) ? 1 : 0;
-            changed = changed || (changeMask != 0);
+            uint changeMask = (snapshot.Value != baseline.Value) ? 1u : 0u;
             
             // The mask is computed and the value written in one pass. The bit is stored afterwards
             // at the same offset a separate mask pass would use.
             if ((changeMask & (1 << 0)) != 0)
                 writer.WritePackedUIntDelta(snapshot.Value, baseline.Value, compressionModel);
-            GhostComponentSerializer.CopyToChangeMask(changeMaskData, changed ? 1u : 0u, startOffset + 0, 1);
+            GhostComponentSerializer.CopyToChangeMask(changeMaskData, changeMask, startOffset + 0, 1);
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]

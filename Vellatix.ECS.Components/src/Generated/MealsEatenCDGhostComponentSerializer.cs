@@ -113,7 +113,7 @@ namespace Vellatix.ECS.Components.Generated
         {
             // The value is predicted from the two older baselines, so only the gap between the
             // prediction and the real count has to be sent.
-            snapshot.Value = (int) predictor.PredictInt(snapshot.Value, baseline1.Value, baseline2.Value);
+            snapshot.Value = predictor.PredictInt(snapshot.Value, baseline1.Value, baseline2.Value);
         }
 
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
@@ -181,7 +181,7 @@ namespace Vellatix.ECS.Components.Generated
             var changeMask = GhostComponentSerializer.CopyFromChangeMask(changeMaskData, startOffset + 0, 1);
             if ((changeMask & (1u << 0)) != 0u)
             {
-                snapshot.Value = (int)reader.ReadPackedIntDelta(baseline.Value, compressionModel);
+                snapshot.Value = reader.ReadPackedIntDelta(baseline.Value, compressionModel);
             }
             else
             {

@@ -133,8 +133,8 @@ namespace Vellatix.ECS.Components.Generated
         {
             // Defaults first: ghost id 0 with an invalid spawn tick stands for "no ghost". This is
             // what is sent when PetEntity is Entity.Null or is not a ghost.
-            snapshot.PetEntity = (int) 0;
-            snapshot.PetEntitySpawnTick = (uint) NetworkTick.Invalid.SerializedData;
+            snapshot.PetEntity = 0;
+            snapshot.PetEntitySpawnTick = NetworkTick.Invalid.SerializedData;
             // Only entities that have a ghost id can be sent. Any other PetEntity is sent as the
             // id-0 default.
             if (serializerState.GhostFromEntity.HasComponent(component.PetEntity))
@@ -227,8 +227,8 @@ namespace Vellatix.ECS.Components.Generated
             uint changeMask = GhostComponentSerializer.CopyFromChangeMask(changeMaskData, startOffset, ChangeMaskBits);
             if ((changeMask & (1 << 0)) != 0)
             {
-                snapshot.PetEntity = (int)reader.ReadPackedIntDelta(baseline.PetEntity, compressionModel);
-                snapshot.PetEntitySpawnTick = (uint)reader.ReadPackedUIntDelta(baseline.PetEntitySpawnTick, compressionModel);
+                snapshot.PetEntity = reader.ReadPackedIntDelta(baseline.PetEntity, compressionModel);
+                snapshot.PetEntitySpawnTick = reader.ReadPackedUIntDelta(baseline.PetEntitySpawnTick, compressionModel);
             }
             else
             {

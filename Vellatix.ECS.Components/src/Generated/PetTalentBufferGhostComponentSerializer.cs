@@ -139,7 +139,7 @@ namespace Vellatix.ECS.Components.Generated
             // The enum is cast to int for the wire. CopyFromSnapshotGenerated casts it back to
             // PetTalent, so any enum value round-trips unchanged.
             snapshot.petTalentID = (int)component.petTalentID;
-            snapshot.points = (int)component.points;
+            snapshot.points = component.points;
         }
         void IGhostSerializer.CopyFromSnapshot(in GhostDeserializerState serializerState, IntPtr component, float snapshotInterpolationFactor, float snapshotInterpolationFactorRaw, IntPtr snapshotBefore, IntPtr snapshotAfter)
         {
@@ -149,7 +149,7 @@ namespace Vellatix.ECS.Components.Generated
         void CopyFromSnapshotGenerated(in GhostDeserializerState deserializerState, ref PetTalentBuffer component, float snapshotInterpolationFactor, float snapshotInterpolationFactorRaw, in Snapshot snapshotBefore, in Snapshot snapshotAfter)
         {
             component.petTalentID = (PetTalent)snapshotBefore.petTalentID;
-            component.points = (int)snapshotBefore.points;
+            component.points = snapshotBefore.points;
         }
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         void RestoreFromBackupGenerated(ref PetTalentBuffer component, in PetTalentBuffer backup)
@@ -217,11 +217,11 @@ namespace Vellatix.ECS.Components.Generated
         {
             uint changeMask = GhostComponentSerializer.CopyFromChangeMask(changeMaskData, startOffset, ChangeMaskBits);
             if ((changeMask & (1 << 0)) != 0)
-                snapshot.petTalentID = (int)reader.ReadPackedIntDelta(baseline.petTalentID, compressionModel);
+                snapshot.petTalentID = reader.ReadPackedIntDelta(baseline.petTalentID, compressionModel);
             else
                 snapshot.petTalentID = baseline.petTalentID;
             if ((changeMask & (1 << 1)) != 0)
-                snapshot.points = (int)reader.ReadPackedIntDelta(baseline.points, compressionModel);
+                snapshot.points = reader.ReadPackedIntDelta(baseline.points, compressionModel);
             else
                 snapshot.points = baseline.points;
         }

@@ -45,7 +45,6 @@ namespace Vellatix.ECS.Components.Generated
                         var ghostFromEntityLookup = serializerState.GhostFromEntity;
                         if (ghostFromEntityLookup.HasComponent(component.wallBoss))
                         {
-                            ghostFromEntityLookup = serializerState.GhostFromEntity;
                             var ghostInstance = ghostFromEntityLookup[component.wallBoss];
                             snapshot.wallBoss = ghostInstance.ghostId;
                             snapshot.wallBossSpawnTick = ghostInstance.spawnTick.SerializedData;
@@ -241,7 +240,6 @@ namespace Vellatix.ECS.Components.Generated
                         var ghostFromEntityLookup = serializerState.GhostFromEntity;
                         if (ghostFromEntityLookup.HasComponent(component.mainEntity))
                         {
-                            ghostFromEntityLookup = serializerState.GhostFromEntity;
                             var ghostInstance = ghostFromEntityLookup[component.mainEntity];
                             snapshot.mainEntity = ghostInstance.ghostId;
                             snapshot.mainEntitySpawnTick = ghostInstance.spawnTick.SerializedData;
