@@ -162,9 +162,9 @@ namespace Vellatix.ECS.Components.Generated
                     ComponentSize = UnsafeUtility.SizeOf<ClientInputNonPartialStateCD>(),
                     SnapshotSize = UnsafeUtility.SizeOf<Snapshot>(),
                     ChangeMaskBits = ChangeMaskBits,
-                    PrefabType = (GhostPrefabType)7,
-                    SendMask = (GhostSendType)3,
-                    SendToOwner = (SendToOwnerType)3,
+                    PrefabType = GhostPrefabType.All,
+                    SendMask = GhostSendType.AllClients,
+                    SendToOwner = SendToOwnerType.All,
                     VariantHash = 3668100732541086090,
                     SerializationStrategyIndex = -1,
                     SerializesEnabledBit = 0

@@ -8,7 +8,7 @@ namespace Vellatix.ECS.Components.Generated
         /// used in every mask read and write below.
         /// </summary>
         private const int ChangeMaskBits = 1;
-        public int ChangeMaskSizeInBits => 1;
+        public int ChangeMaskSizeInBits => ChangeMaskBits;
         public bool HasGhostFields => true;
 
         public int SizeInSnapshot => global::Unity.Collections.LowLevel.Unsafe.UnsafeUtility.SizeOf<Snapshot>();

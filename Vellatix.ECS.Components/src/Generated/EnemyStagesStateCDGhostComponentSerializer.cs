@@ -189,7 +189,7 @@ namespace Vellatix.ECS.Components.Generated
 		            ComponentType = ComponentType.ReadWrite<EnemyStagesStateCD>(),
 		            ComponentSize = UnsafeUtility.SizeOf<EnemyStagesStateCD>(),
 		            SnapshotSize = UnsafeUtility.SizeOf<Snapshot>(),
-		            ChangeMaskBits = 2,
+		            ChangeMaskBits = ChangeMaskBits,
 		            PrefabType = GhostPrefabType.All,
 		            SendMask = GhostSendType.AllClients,
 		            SendToOwner = SendToOwnerType.All,

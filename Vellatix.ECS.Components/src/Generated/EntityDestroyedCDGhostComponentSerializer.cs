@@ -210,7 +210,7 @@ namespace Vellatix.ECS.Components.Generated
 		            ComponentType = ComponentType.ReadWrite<EntityDestroyedCD>(),
 		            ComponentSize = UnsafeUtility.SizeOf<EntityDestroyedCD>(),
 		            SnapshotSize = UnsafeUtility.SizeOf<Snapshot>(),
-		            ChangeMaskBits = 3,
+		            ChangeMaskBits = ChangeMaskBits,
 		            PrefabType = GhostPrefabType.All,
 		            SendMask = GhostSendType.AllClients,
 		            SendToOwner = SendToOwnerType.All,

@@ -9,7 +9,7 @@ namespace Vellatix.ECS.Components.Generated
         /// Here there is one bit for the single field.
         /// </summary>
         private const int ChangeMaskBits = 1;
-        public int ChangeMaskSizeInBits => 1;
+        public int ChangeMaskSizeInBits => ChangeMaskBits;
         public bool HasGhostFields => true;
 
         public int SizeInSnapshot => global::Unity.Collections.LowLevel.Unsafe.UnsafeUtility.SizeOf<Snapshot>();

@@ -206,7 +206,7 @@ namespace Vellatix.ECS.Components.Generated
                     ComponentType = ComponentType.ReadWrite<MealsEatenCD>(),
                     ComponentSize = UnsafeUtility.SizeOf<MealsEatenCD>(),
                     SnapshotSize = UnsafeUtility.SizeOf<Snapshot>(),
-                    ChangeMaskBits = 1,
+                    ChangeMaskBits = ChangeMaskBits,
                     PrefabType = GhostPrefabType.All,
                     SendMask = GhostSendType.AllClients,
                     SendToOwner = SendToOwnerType.All,

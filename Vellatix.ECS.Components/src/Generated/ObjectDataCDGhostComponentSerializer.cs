@@ -30,7 +30,7 @@ namespace Vellatix.ECS.Components.Generated
 			public int variationUpdateCount;
 		}
 
-		public int ChangeMaskSizeInBits => 4;
+		public int ChangeMaskSizeInBits => ChangeMaskBits;
 
 		public bool HasGhostFields => true;
 
@@ -205,7 +205,7 @@ namespace Vellatix.ECS.Components.Generated
 					ComponentType = ComponentType.ReadWrite<ObjectDataCD>(),
 					ComponentSize = UnsafeUtility.SizeOf<ObjectDataCD>(),
 					SnapshotSize = UnsafeUtility.SizeOf<Snapshot>(),
-					ChangeMaskBits = 4,
+					ChangeMaskBits = ChangeMaskBits,
 					PrefabType = GhostPrefabType.All,
 					SendMask = GhostSendType.AllClients,
 					SendToOwner = SendToOwnerType.All,

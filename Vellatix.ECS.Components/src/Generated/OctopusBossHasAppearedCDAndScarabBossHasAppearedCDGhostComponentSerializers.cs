@@ -54,7 +54,7 @@ namespace Vellatix.ECS.Components.Generated
 		/// ChangeMaskBits and every CopyToChangeMask/CopyFromChangeMask call, which all pass a
 		/// width of 1.
 		/// </summary>
-		public int ChangeMaskSizeInBits => 1;
+		public int ChangeMaskSizeInBits => ChangeMaskBits;
 		private const int ChangeMaskBits = 1;
 		public bool HasGhostFields => true;
 		public int SizeInSnapshot => Unity.Collections.LowLevel.Unsafe.UnsafeUtility.SizeOf<OctopusBossHasAppearedCDGhostComponentSerializer.Snapshot>();
@@ -249,7 +249,7 @@ namespace Vellatix.ECS.Components.Generated
 		/// One change-mask bit for the single field; must match ChangeMaskBits and the width of 1
 		/// passed to the change-mask helpers.
 		/// </summary>
-		public int ChangeMaskSizeInBits => 1;
+		public int ChangeMaskSizeInBits => ChangeMaskBits;
 		private const int ChangeMaskBits = 1;
 		public bool HasGhostFields => true;
 		public int SizeInSnapshot => Unity.Collections.LowLevel.Unsafe.UnsafeUtility.SizeOf<ScarabBossHasAppearedCDGhostComponentSerializer.Snapshot>();

@@ -27,7 +27,7 @@ namespace Vellatix.ECS.Components.Generated
 			public uint ownerSpawnTick;
 		}
 
-		public int ChangeMaskSizeInBits => 1;
+		public int ChangeMaskSizeInBits => ChangeMaskBits;
 
 		public bool HasGhostFields => true;
 
@@ -155,7 +155,7 @@ namespace Vellatix.ECS.Components.Generated
 					ComponentType = ComponentType.ReadWrite<OwnerReferenceCD>(),
 					ComponentSize = UnsafeUtility.SizeOf<OwnerReferenceCD>(),
 					SnapshotSize = UnsafeUtility.SizeOf<Snapshot>(),
-					ChangeMaskBits = 1,
+					ChangeMaskBits = ChangeMaskBits,
 					PrefabType = GhostPrefabType.All,
 					SendMask = GhostSendType.AllClients,
 					SendToOwner = SendToOwnerType.All,

@@ -23,7 +23,7 @@ namespace Vellatix.ECS.Components.Generated
         private static bool s_StateInitialized;
         private static GhostComponentSerializer.State s_State;
 
-        public int ChangeMaskSizeInBits => 3;
+        public int ChangeMaskSizeInBits => ChangeMaskBits;
         public bool HasGhostFields => true;
         public int SizeInSnapshot => UnsafeUtility.SizeOf<Snapshot>();
         public struct Snapshot

@@ -17,7 +17,7 @@ namespace Vellatix.ECS.Components.Generated
         /// Must equal the number of change-mask bits used below, one per field.
         /// </summary>
         private const int ChangeMaskBits = 2;
-        public int ChangeMaskSizeInBits => 2;
+        public int ChangeMaskSizeInBits => ChangeMaskBits;
         private static bool s_StateInitialized;
         private static GhostComponentSerializer.State s_State;
         /// <summary>

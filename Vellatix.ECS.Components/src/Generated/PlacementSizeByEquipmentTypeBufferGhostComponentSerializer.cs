@@ -148,9 +148,9 @@ namespace Vellatix.ECS.Components.Generated
                     ComponentSize = Unity.Collections.LowLevel.Unsafe.UnsafeUtility.SizeOf<PlacementSizeByEquipmentTypeBuffer>(),
                     SnapshotSize = Unity.Collections.LowLevel.Unsafe.UnsafeUtility.SizeOf<Snapshot>(),
                     ChangeMaskBits = ChangeMaskBits,
-                    PrefabType = (Unity.NetCode.GhostPrefabType)7,
-                    SendMask = (Unity.NetCode.GhostSendType)3,
-                    SendToOwner = (Unity.NetCode.SendToOwnerType)3,
+                    PrefabType = Unity.NetCode.GhostPrefabType.All,
+                    SendMask = Unity.NetCode.GhostSendType.AllClients,
+                    SendToOwner = Unity.NetCode.SendToOwnerType.All,
                     VariantHash = 6309633034768992302,
                     SerializationStrategyIndex = -1,
                     SerializesEnabledBit = 0

@@ -66,7 +66,7 @@ namespace Vellatix.ECS.Components.Generated
         }
 
 
-        public int ChangeMaskSizeInBits => 3;
+        public int ChangeMaskSizeInBits => ChangeMaskBits;
         public bool HasGhostFields => true;
         public int SizeInSnapshot => UnsafeUtility.SizeOf<Snapshot>();
 

@@ -22,7 +22,7 @@ namespace Vellatix.ECS.Components.Generated
         private static bool s_StateInitialized;
         private static GhostComponentSerializer.State s_State;
 
-        public int ChangeMaskSizeInBits => 1;
+        public int ChangeMaskSizeInBits => ChangeMaskBits;
         public bool HasGhostFields => true;
         public int SizeInSnapshot => UnsafeUtility.SizeOf<Snapshot>();
         public struct Snapshot
