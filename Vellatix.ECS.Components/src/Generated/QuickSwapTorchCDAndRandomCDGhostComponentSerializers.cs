@@ -156,8 +156,7 @@ namespace Vellatix.ECS.Components.Generated
 #endif
                 };
 
-                // Assign SizeInSnapshot to s_State.ComponentSize if the component is ZeroSized because the code in ComponentSerializationHelper has not adopted the ghost component serializer yet.
-                // This should only be necessary until core addresses an issue with ZeroSize components in ghost component serializers.
+                // A zero-sized component carries no data, so its size is forced to 0.
                 if(s_State.ComponentType.IsZeroSized)
                 {
                     s_State.ComponentSize = 0;
@@ -341,8 +340,7 @@ namespace Vellatix.ECS.Components.Generated
 #endif
                 };
 
-                // Assign SizeInSnapshot to s_State.ComponentSize if the component is ZeroSized because the code in ComponentSerializationHelper has not adopted the ghost component serializer yet.
-                // This should only be necessary until core addresses an issue with ZeroSize components in ghost component serializers.
+                // A zero-sized component carries no data, so its size is forced to 0.
                 if(s_State.ComponentType.IsZeroSized)
                 {
                     s_State.ComponentSize = 0;
