@@ -182,7 +182,7 @@ namespace Vellatix.ECS.Components.Generated
         }
         /// <summary>
         /// The explicit interface members forward to the non-interface methods of the same name,
-        /// which are declared on the other part of this partial struct.
+        /// which are declared above in this struct.
         /// </summary>
         void IGhostSerializer.CopyToSnapshot(in GhostSerializerState serializerState, System.IntPtr snapshot, System.IntPtr component)
         {
