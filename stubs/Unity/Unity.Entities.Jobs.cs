@@ -1,7 +1,7 @@
 // Stand-in for IJobEntity: Schedule, ScheduleParallel and Run all run the job at once on the
 // calling thread. The job's Execute is found by reflection and called for every entity that has
-// its parameters' components (and the job's WithAll / WithNone types); ref parameters are written
-// back afterwards.
+// its parameters' components (and the job's WithAll / WithAllRW types, and none of its WithNone
+// types); ref parameters are written back afterwards.
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -115,7 +115,7 @@ namespace Unity.Entities
         public bool ShouldRun() =>
             Enabled && Requirements.All(t => World.EntityManager.CreateEntityQuery(t).CalculateEntityCount() > 0);
 
-        public void Call(Action<ComponentSystemBase> managed, bool update)
+        public void Call(Action<ComponentSystemBase> managedCallback, bool update)
         {
             var previous = SystemState.CurrentNode;
             SystemState.CurrentNode = this;
@@ -123,7 +123,7 @@ namespace Unity.Entities
             {
                 var state = new SystemState(this);
                 if (Managed != null)
-                    managed(Managed);
+                    managedCallback(Managed);
                 else if (update)
                     Unmanaged.OnUpdate(ref state);
                 else

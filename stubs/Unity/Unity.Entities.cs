@@ -189,7 +189,7 @@ namespace Unity.Entities
         public bool Exists(Entity entity) =>
             entity.Index > 0 && entity.Index <= entityCount && entity.Version == 1;
 
-        private int Check(Entity entity)
+        private int IndexOfExisting(Entity entity)
         {
             if (!Exists(entity))
                 throw new ArgumentException($"{entity} does not exist");
@@ -206,7 +206,7 @@ namespace Unity.Entities
 
         public Entity Instantiate(Entity prefab)
         {
-            int from = Check(prefab);
+            int from = IndexOfExisting(prefab);
             var copy = CreateEntity();
             foreach (var store in stores.Values.ToArray())
             {
@@ -219,7 +219,7 @@ namespace Unity.Entities
             return copy;
         }
 
-        public void AddComponent(Entity entity, ComponentType type) => StoreOf(type.Type).Add(Check(entity));
+        public void AddComponent(Entity entity, ComponentType type) => StoreOf(type.Type).Add(IndexOfExisting(entity));
         public void AddComponent<T>(Entity entity) where T : struct => AddComponent(entity, typeof(T));
 
         public void AddComponentData<T>(Entity entity, T value) where T : struct, IComponentData
@@ -228,7 +228,7 @@ namespace Unity.Entities
             Store<T>().Values[entity.Index] = value;
         }
 
-        public void RemoveComponent<T>(Entity entity) where T : struct => StoreOf(typeof(T)).Remove(Check(entity));
+        public void RemoveComponent<T>(Entity entity) where T : struct => StoreOf(typeof(T)).Remove(IndexOfExisting(entity));
         public bool HasComponent<T>(Entity entity) where T : struct => HasComponent(entity, typeof(T));
         public bool HasComponent(Entity entity, ComponentType type) => Exists(entity) && StoreOf(type.Type).Contains(entity.Index);
         public bool HasBuffer<T>(Entity entity) where T : struct, IBufferElementData => HasComponent(entity, typeof(T));
@@ -246,7 +246,7 @@ namespace Unity.Entities
         public DynamicBuffer<T> GetBuffer<T>(Entity entity) where T : struct, IBufferElementData =>
             new DynamicBuffer<T>(Buffers<T>().Values[IndexWith(entity, typeof(T))]);
 
-        public bool IsComponentEnabled<T>(Entity entity) where T : struct => StoreOf(typeof(T)).IsPresent(Check(entity));
+        public bool IsComponentEnabled<T>(Entity entity) where T : struct => StoreOf(typeof(T)).IsPresent(IndexOfExisting(entity));
 
         public void SetComponentEnabled<T>(Entity entity, bool value) where T : struct => SetComponentEnabled(entity, typeof(T), value);
 
@@ -260,13 +260,13 @@ namespace Unity.Entities
 
         public NativeArray<ComponentType> GetComponentTypes(Entity entity, Allocator allocator = Allocator.Temp)
         {
-            int index = Check(entity);
+            int index = IndexOfExisting(entity);
             return new NativeArray<ComponentType>(stores.Values.Where(s => s.Contains(index))
                 .Select(s => new ComponentType { Type = s.Type }).ToArray(), allocator);
         }
 
-        internal object GetBoxed(Entity entity, Type type) => StoreOf(type).GetBoxed(Check(entity));
-        internal void SetBoxed(Entity entity, Type type, object value) => StoreOf(type).SetBoxed(Check(entity), value);
+        internal object GetBoxed(Entity entity, Type type) => StoreOf(type).GetBoxed(IndexOfExisting(entity));
+        internal void SetBoxed(Entity entity, Type type, object value) => StoreOf(type).SetBoxed(IndexOfExisting(entity), value);
 
         public EntityQuery CreateEntityQuery(params ComponentType[] all) => new EntityQuery(this, all.Select(t => t.Type));
         public EntityQuery CreateEntityQuery(EntityQueryBuilder builder) => builder.Build(this);

@@ -83,11 +83,11 @@ namespace Unity.NetCode
                         }
                         for (int bit = 0; bit < state.ChangeMaskBits; bit += 32)
                             writer.WriteRawBits(changeMask[bit / 32], Math.Min(32, state.ChangeMaskBits - bit));
-                        var bits = new DataStreamReader(data.AsNativeArray());
+                        var dataReader = new DataStreamReader(data.AsNativeArray());
                         for (int bit = 0; bit < data.LengthInBits; bit += 32)
                         {
                             int count = Math.Min(32, data.LengthInBits - bit);
-                            writer.WriteRawBits(bits.ReadRawBits(count), count);
+                            writer.WriteRawBits(dataReader.ReadRawBits(count), count);
                         }
                     }
                 }
@@ -177,10 +177,10 @@ namespace Unity.NetCode
         }
 
         // The last acknowledged snapshots of a ghost's component, cut or zero-padded to length.
-        private byte[] Baselines(SpawnedGhost ghost, int serializer, int length)
+        private byte[] Baselines(SpawnedGhost ghost, int serializerIndex, int length)
         {
             var baselines = new byte[length];
-            if (acknowledged.TryGetValue((ghost, serializer), out var last))
+            if (acknowledged.TryGetValue((ghost, serializerIndex), out var last))
                 Array.Copy(last, baselines, Math.Min(last.Length, length));
             return baselines;
         }
