@@ -31,7 +31,6 @@ namespace Unity.Collections
         }
 
         public int LengthInBits => stream.BitLength;
-        public int Length => (stream.BitLength + 7) / 8;
 
         public NativeArray<byte> AsNativeArray() => new NativeArray<byte>(stream.Bytes.ToArray(), Allocator.Temp);
 

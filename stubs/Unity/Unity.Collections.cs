@@ -9,8 +9,6 @@ namespace Unity.Collections
 {
     public enum Allocator
     {
-        Invalid,
-        None,
         Temp,
         TempJob,
         Persistent
@@ -73,14 +71,11 @@ namespace Unity.Collections
                 FixedStringUtf8.Set(b, ref utf8LengthInBytes, 29, text);
         }
 
-        public int Length => utf8LengthInBytes;
         public static implicit operator FixedString32Bytes(string text) => new FixedString32Bytes(text);
         public override string ToString() { fixed (byte* b = bytes) return FixedStringUtf8.Get(b, utf8LengthInBytes); }
         public bool Equals(FixedString32Bytes other) { fixed (byte* b = bytes) return FixedStringUtf8.Equal(b, utf8LengthInBytes, other.bytes, other.utf8LengthInBytes); }
         public override bool Equals(object obj) => obj is FixedString32Bytes o && Equals(o);
         public override int GetHashCode() => ToString().GetHashCode();
-        public static bool operator ==(FixedString32Bytes a, FixedString32Bytes b) => a.Equals(b);
-        public static bool operator !=(FixedString32Bytes a, FixedString32Bytes b) => !a.Equals(b);
     }
 
     // 64 bytes in all: a length and at most 61 bytes of text.
@@ -95,14 +90,11 @@ namespace Unity.Collections
                 FixedStringUtf8.Set(b, ref utf8LengthInBytes, 61, text);
         }
 
-        public int Length => utf8LengthInBytes;
         public static implicit operator FixedString64Bytes(string text) => new FixedString64Bytes(text);
         public override string ToString() { fixed (byte* b = bytes) return FixedStringUtf8.Get(b, utf8LengthInBytes); }
         public bool Equals(FixedString64Bytes other) { fixed (byte* b = bytes) return FixedStringUtf8.Equal(b, utf8LengthInBytes, other.bytes, other.utf8LengthInBytes); }
         public override bool Equals(object obj) => obj is FixedString64Bytes o && Equals(o);
         public override int GetHashCode() => ToString().GetHashCode();
-        public static bool operator ==(FixedString64Bytes a, FixedString64Bytes b) => a.Equals(b);
-        public static bool operator !=(FixedString64Bytes a, FixedString64Bytes b) => !a.Equals(b);
     }
 }
 

@@ -27,7 +27,6 @@ namespace Unity.Entities
         internal T[] Root;
 
         public ref T Value => ref Root[0];
-        public void Dispose() { }
     }
 
     public struct BlobBuilder : IDisposable
@@ -61,7 +60,7 @@ namespace Unity.Entities
     }
 
     // Keeps the blobs made during conversion; a blob is added once.
-    public class BlobAssetStore : IDisposable
+    public class BlobAssetStore
     {
         private readonly HashSet<object> blobs = new HashSet<object>();
 
@@ -70,7 +69,5 @@ namespace Unity.Entities
         public int Count => blobs.Count;
 
         public bool TryAdd<T>(ref BlobAssetReference<T> blobAssetReference) where T : struct => blobs.Add(blobAssetReference.Root);
-
-        public void Dispose() => blobs.Clear();
     }
 }

@@ -8,7 +8,7 @@ using Unity.Collections;
 
 namespace Unity.Entities
 {
-    public struct EntityCommandBuffer : IDisposable
+    public struct EntityCommandBuffer
     {
         private sealed class Commands
         {
@@ -34,9 +34,6 @@ namespace Unity.Entities
             Record((em, map) => em.SetComponentData(map(entity), Remap(value, map)));
 
         public void AddComponent<T>(Entity entity) where T : struct => Record((em, map) => em.AddComponent<T>(map(entity)));
-
-        public void AddComponent<T>(Entity entity, T value) where T : struct, IComponentData =>
-            Record((em, map) => em.AddComponentData(map(entity), Remap(value, map)));
 
         public void RemoveComponent<T>(Entity entity) where T : struct => Record((em, map) => em.RemoveComponent<T>(map(entity)));
 
@@ -67,8 +64,6 @@ namespace Unity.Entities
                     field.SetValue(value, Remap(field.GetValue(value), field.FieldType, map));
             return value;
         }
-
-        public void Dispose() { }
     }
 
     // Plays back the command buffers made from its singleton when it updates.

@@ -25,12 +25,10 @@ namespace Unity.Entities
     public sealed class WorldSystemFilterAttribute : Attribute
     {
         public readonly WorldSystemFilterFlags FilterFlags;
-        public readonly WorldSystemFilterFlags ChildDefaultFilterFlags;
 
         public WorldSystemFilterAttribute(WorldSystemFilterFlags flags, WorldSystemFilterFlags childDefaultFlags = WorldSystemFilterFlags.Default)
         {
             FilterFlags = flags;
-            ChildDefaultFilterFlags = childDefaultFlags;
         }
     }
 
@@ -87,7 +85,6 @@ namespace Unity.Entities
     {
         void OnCreate(ref SystemState state) { }
         void OnUpdate(ref SystemState state) { }
-        void OnDestroy(ref SystemState state) { }
     }
 
     public interface ISystemCompilerGenerated
@@ -208,7 +205,6 @@ namespace Unity.Entities
         internal static readonly Type[] RootGroups = { typeof(InitializationSystemGroup), typeof(SimulationSystemGroup), typeof(PresentationSystemGroup) };
 
         public string Name { get; }
-        public WorldSystemFilterFlags Flags { get; }
         public EntityManager EntityManager { get; }
         public WorldUnmanaged Unmanaged => new WorldUnmanaged(this);
         public TimeData Time { get; private set; }
@@ -216,7 +212,6 @@ namespace Unity.Entities
         public World(string name, WorldSystemFilterFlags flags)
         {
             Name = name;
-            Flags = flags;
             EntityManager = new EntityManager(this);
         }
 

@@ -158,9 +158,7 @@ namespace Unity.Entities
         private int entityCount;
         private readonly Dictionary<Type, ComponentStore> stores = new Dictionary<Type, ComponentStore>();
 
-        public World World { get; }
-
-        internal EntityManager(World world) { World = world; }
+        internal EntityManager(World world) { }
 
         internal ComponentStore StoreOf(Type type)
         {
@@ -323,7 +321,6 @@ namespace Unity.Entities
         public T this[Entity entity]
         {
             get => Store.Values[entityManager.IndexWith(entity, typeof(T))];
-            set => Store.Values[entityManager.IndexWith(entity, typeof(T))] = value;
         }
 
         public bool HasComponent(Entity entity) => entityManager.HasComponent<T>(entity);
@@ -337,7 +334,6 @@ namespace Unity.Entities
 
         public RefRW<T> GetRefRW(Entity entity) => new RefRW<T>(Store, entityManager.IndexWith(entity, typeof(T)));
 
-        public bool IsComponentEnabled(Entity entity) => entityManager.IsComponentEnabled<T>(entity);
         public void SetComponentEnabled(Entity entity, bool value) => entityManager.SetComponentEnabled<T>(entity, value);
     }
 
@@ -347,7 +343,6 @@ namespace Unity.Entities
 
         internal BufferLookup(EntityManager entityManager) { this.entityManager = entityManager; }
 
-        public DynamicBuffer<T> this[Entity entity] => entityManager.GetBuffer<T>(entity);
         public bool HasBuffer(Entity entity) => entityManager.HasBuffer<T>(entity);
 
         public bool TryGetBuffer(Entity entity, out DynamicBuffer<T> buffer)

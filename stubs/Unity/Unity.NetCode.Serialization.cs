@@ -12,9 +12,7 @@ namespace Unity.NetCode
 {
     public interface IGhostSerializer
     {
-        int ChangeMaskSizeInBits { get; }
         bool HasGhostFields { get; }
-        int SizeInSnapshot { get; }
         void CopyToSnapshot(in GhostSerializerState serializerState, IntPtr snapshot, IntPtr component);
         void CopyFromSnapshot(in GhostDeserializerState deserializerState, IntPtr component, float snapshotInterpolationFactor, float snapshotInterpolationFactorRaw, IntPtr snapshotBefore, IntPtr snapshotAfter);
         void SerializeCombined(IntPtr snapshot, IntPtr baseline, IntPtr changeMaskData, int startOffset, ref DataStreamWriter writer, in StreamCompressionModel compressionModel);
@@ -99,7 +97,6 @@ namespace Unity.NetCode.LowLevel.Unsafe
     public delegate void CopyToSnapshotDelegate(in GhostSerializerState serializerState, IntPtr snapshot, IntPtr component);
     public delegate void CopyFromSnapshotDelegate(in GhostDeserializerState deserializerState, IntPtr component, float snapshotInterpolationFactor, float snapshotInterpolationFactorRaw, IntPtr snapshotBefore, IntPtr snapshotAfter);
     public delegate void SerializeDelegate(IntPtr snapshot, IntPtr baseline, IntPtr changeMaskData, int startOffset, ref DataStreamWriter writer, in StreamCompressionModel compressionModel);
-    public delegate void SerializeWithPredictedBaselineDelegate(IntPtr snapshot, IntPtr baseline0, IntPtr baseline1, IntPtr baseline2, ref GhostDeltaPredictor predictor, IntPtr changeMaskData, int startOffset, ref DataStreamWriter writer, in StreamCompressionModel compressionModel);
     public delegate void DeserializeDelegate(ref DataStreamReader reader, in StreamCompressionModel compressionModel, IntPtr changeMaskData, int startOffset, IntPtr snapshot, IntPtr baseline);
 
     public static unsafe class GhostComponentSerializer
@@ -122,24 +119,18 @@ namespace Unity.NetCode.LowLevel.Unsafe
 
             // Filled by SetupFunctionPointers.
             public bool IsBuffer;
-            public bool HasGhostFields;
             public CopyToSnapshotDelegate CopyToSnapshot;
             public CopyFromSnapshotDelegate CopyFromSnapshot;
             public SerializeDelegate Serialize;
-            public SerializeDelegate SerializeCombined;
-            public SerializeWithPredictedBaselineDelegate SerializeWithPredictedBaseline;
             public DeserializeDelegate Deserialize;
         }
 
         internal static void Setup(ref State state, IGhostSerializer serializer, bool isBuffer)
         {
             state.IsBuffer = isBuffer;
-            state.HasGhostFields = serializer.HasGhostFields;
             state.CopyToSnapshot = serializer.CopyToSnapshot;
             state.CopyFromSnapshot = serializer.CopyFromSnapshot;
             state.Serialize = serializer.Serialize;
-            state.SerializeCombined = serializer.SerializeCombined;
-            state.SerializeWithPredictedBaseline = serializer.SerializeWithPredictedBaseline;
             state.Deserialize = serializer.Deserialize;
         }
 

@@ -9,8 +9,6 @@ namespace UnityEngine
     {
         internal bool destroyed;
 
-        public string name { get; set; }
-
         public static void Destroy(Object obj)
         {
             if (obj is null)
@@ -41,7 +39,6 @@ namespace UnityEngine
 
         public GameObject(string name = "GameObject")
         {
-            this.name = name;
             AddComponent<Transform>();
         }
 
@@ -75,7 +72,6 @@ namespace UnityEngine
     {
         public GameObject gameObject { get; internal set; }
         public Transform transform => gameObject.transform;
-        public T GetComponent<T>() where T : class => gameObject.GetComponent<T>();
         public bool TryGetComponent<T>(out T component) where T : class => gameObject.TryGetComponent(out component);
     }
 
