@@ -12,7 +12,6 @@ namespace Unity.NetCode
 {
     public interface IGhostSerializer
     {
-        bool HasGhostFields { get; }
         void CopyToSnapshot(in GhostSerializerState serializerState, IntPtr snapshot, IntPtr component);
         void CopyFromSnapshot(in GhostDeserializerState deserializerState, IntPtr component, float snapshotInterpolationFactor, float snapshotInterpolationFactorRaw, IntPtr snapshotBefore, IntPtr snapshotAfter);
         void SerializeCombined(IntPtr snapshot, IntPtr baseline, IntPtr changeMaskData, int startOffset, ref DataStreamWriter writer, in StreamCompressionModel compressionModel);
