@@ -212,7 +212,7 @@ namespace Unity.Entities
         public World(string name, WorldSystemFilterFlags flags)
         {
             Name = name;
-            EntityManager = new EntityManager(this);
+            EntityManager = new EntityManager();
         }
 
         public void SetTime(TimeData time) => Time = time;

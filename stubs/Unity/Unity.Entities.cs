@@ -158,7 +158,7 @@ namespace Unity.Entities
         private int entityCount;
         private readonly Dictionary<Type, ComponentStore> stores = new Dictionary<Type, ComponentStore>();
 
-        internal EntityManager(World world) { }
+        internal EntityManager() { }
 
         internal ComponentStore StoreOf(Type type)
         {
